@@ -1,0 +1,7 @@
+using Infragistics.UltraChart.Resources;
+
+
+namespace Infragistics.UltraChart.Shared.Events
+{
+	public delegate void DrillDownEventHandler (object sender, ChartDataEventArgs e);
+}

@@ -1,0 +1,12 @@
+namespace Infragistics.UltraChart.Shared.Styles
+{
+	/// <summary>
+	/// Axis range type options
+	/// </summary>
+
+	public enum AxisRangeType
+	{
+		Automatic,
+		Custom
+	}
+}

@@ -1,0 +1,12 @@
+namespace Infragistics.UltraChart.Shared.Styles
+{
+	/// <summary>
+	/// Sort column type options.
+	/// </summary>
+	public enum ChartSortType
+	{
+		None,
+		Ascending,
+		Descending
+	}
+}

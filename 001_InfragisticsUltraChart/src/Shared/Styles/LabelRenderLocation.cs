@@ -1,0 +1,14 @@
+namespace Infragistics.UltraChart.Shared.Styles
+{
+	/// <summary>
+	/// Rendering yield options.
+	/// </summary>
+	public enum LabelRenderLocation
+	{
+		TitleLayer ,
+		GridLayer,
+		ChartLayer,
+		AdornmentLayer,
+		Axis
+	}
+}

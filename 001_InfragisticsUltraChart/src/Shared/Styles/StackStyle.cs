@@ -1,0 +1,11 @@
+namespace Infragistics.UltraChart.Shared.Styles
+{
+	/// <summary>
+	/// Stack style options.
+	/// </summary>
+	public enum StackStyle
+	{
+		Normal,
+		Complete
+	}
+}

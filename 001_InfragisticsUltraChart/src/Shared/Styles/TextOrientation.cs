@@ -1,0 +1,13 @@
+namespace Infragistics.UltraChart.Shared.Styles
+{
+	/// <summary>
+	/// Text orientation options.
+	/// </summary>
+	public enum TextOrientation
+	{
+		VerticalLeftFacing,
+		VerticalRightFacing,
+		Horizontal,
+		Custom
+	}
+}

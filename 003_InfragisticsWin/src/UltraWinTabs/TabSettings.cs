@@ -787,7 +787,7 @@ namespace Infragistics.Win.UltraWinTabs
 			}
 		}
 
-		protected virtual bool ShouldSerializedInterTabSpacing( ) 
+		protected virtual bool ShouldSerializeInterTabSpacing( ) 
 		{
 			return ! this.interTabSpacing.IsDefault;
 		}
@@ -1130,7 +1130,7 @@ namespace Infragistics.Win.UltraWinTabs
 			{
 				if ( this.imageSize != value )
 				{
-					if ( value.Width < 0 || value.Width < 0 )
+					if ( value.Width < 0 || value.Height < 0 )
 						throw new System.NotSupportedException( SR.GetString( "LE_NotSupportedException_162" ) );
 
 					this.imageSize = value;
@@ -1144,7 +1144,7 @@ namespace Infragistics.Win.UltraWinTabs
 		/// Returns whether ImageSize property has been changed or not.
 		/// </summary>
 		/// <returns></returns>
-		protected virtual bool ShouldSerializedImageSize()
+		protected virtual bool ShouldSerializeImageSize()
 		{
 			return ImageSizeDefault != this.ImageSize;
 		}
@@ -1272,7 +1272,7 @@ namespace Infragistics.Win.UltraWinTabs
 			{
 				if ( this.padding != value )
 				{
-					if ( value.Width < 0 || value.Width < 0 )
+					if ( value.Width < 0 || value.Height < 0 )
 						throw new System.NotSupportedException( SR.GetString( "LE_NotSupportedException_163" ) );
 
 					this.padding = value;
@@ -1286,7 +1286,7 @@ namespace Infragistics.Win.UltraWinTabs
 		/// Returns whether Padding property has been changed or not.
 		/// </summary>
 		/// <returns></returns>
-		protected virtual bool ShouldSerializedPadding()
+		protected virtual bool ShouldSerializePadding()
 		{
 			return PaddingDefault != this.Padding;
 		}
@@ -1432,6 +1432,7 @@ namespace Infragistics.Win.UltraWinTabs
 			this.ScrollArrowStyle = ScrollArrowStyleDefault;
 
 			this.TabsPerRow = TabsPerRowDefault;
+			this.MaxTabWidth = MaxTabWidthDefault;
 		}
 
 		#endregion Reset
@@ -1461,7 +1462,7 @@ namespace Infragistics.Win.UltraWinTabs
 				ShowCloseButtonDefault != this.ShowCloseButton || 
                 ScrollButtonsDefault != this.ScrollButtons ||
                 ! ShowButtonSeparatorsDefault.Equals( this.ShowButtonSeparators ) ||
-                this.ShouldSerializedInterTabSpacing( ) ||
+                this.ShouldSerializeInterTabSpacing( ) ||
                 TabWidthDefault != this.TabWidth ||
 				( CaptionOrientation.Default ) != this.CaptionOrientation ||
 				( UIElementButtonStyle.Default ) != this.ButtonStyle ||
@@ -1472,6 +1473,7 @@ namespace Infragistics.Win.UltraWinTabs
 				null != this.ImageList ||
 				ScrollArrowStyleDefault != this.ScrollArrowStyle || 
 				PaddingDefault != this.Padding ||
+				MaxTabWidthDefault != this.MaxTabWidth ||
                 TabsPerRowDefault != this.TabsPerRow;
 		}
 

@@ -103,7 +103,7 @@ namespace Infragistics.UltraChart.Core
 						return retVal;
 				}
 
-				if ( ((int)((Primitive)primitives[i]).Caps & (int)PrimitiveCaps.Control) > 0
+				if ( ((int)((Primitive)primitives[i]).Caps & (int)PCaps.Control) > 0
 					&& ((Primitive)primitives[i]).Row == row 
 					&&
 					((Primitive)primitives[i]).Column == column)
@@ -130,7 +130,7 @@ namespace Infragistics.UltraChart.Core
 			for (int i = 0; i < primitives.Count; i++)
 			{
 				if (primitives[i] != null && 
-					(int)((Primitive)primitives[i]).Caps >= (int)PrimitiveCaps.Selection && 
+					(int)((Primitive)primitives[i]).Caps >= (int)PCaps.Selection && 
 					((Primitive)primitives[i]).HitTest(point))
 					return (Primitive)primitives[i];
 			}
@@ -150,7 +150,7 @@ namespace Infragistics.UltraChart.Core
 							return retVal;
 					}
 
-					if (((Primitive)primitives[i]).HitTest(point) && ((int)((Primitive)primitives[i]).Caps & (int)PrimitiveCaps.Control) > 0)
+					if (((Primitive)primitives[i]).HitTest(point) && ((int)((Primitive)primitives[i]).Caps & (int)PCaps.Control) > 0)
 						return (Primitive)primitives[i];
 				}
 			}

@@ -22,9 +22,13 @@ namespace Infragistics.UltraChart.Core.Layers
         public Point mousePoint = new Point(-1, -1);
 
         private int buffer = 10;
-        private SceneGraph adornmentSceneGraph;
+        private SceneGraph adornmentSceneGraph = new SceneGraph();
         public Primitive highlightPrimitive = null;//this could be the primitive around which we're hovering.
         public string tooltiptext = "";
+
+        public AdornmentLayer(IChartComponent component, ChartCore core) : base(component, core)
+        {
+        }
 
         public SceneGraph GetAdornmentSceneGraph()
         {
@@ -521,6 +525,14 @@ namespace Infragistics.UltraChart.Core.Layers
             {
                 highlightPrimitive = pr;
                 mousePoint = p;
+                adornmentSceneGraph.Clear();
+                tooltiptext = "";
+                if (pr != null)
+                {
+                    WinTooltipAppearance tooltipApp = (WinTooltipAppearance)GetAppearance();
+                    FillSceneGraph(tooltipApp, adornmentSceneGraph, pr);
+                    DrawTooltip(tooltipApp);
+                }
                 return true;
             }
 

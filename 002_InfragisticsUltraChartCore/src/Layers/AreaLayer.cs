@@ -130,7 +130,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                     iFirstPointLeft = (float)dVal;
 
-                        q[j] = new DataPoint(Core.Axis.dataToPointLinearPlane(0, col - 1, Min, Max, origin, terminus, j, dVal));
+                        q[j] = new DataPoint(Axis.dataToPointLinearPlane(0, col - 1, Min, Max, origin, terminus, j, dVal));
                         q[j].point.X = (int)x.Map(j);
                         q[j].point.Y = (int)y.Map(dVal);
 
@@ -152,7 +152,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                         if (col == 1)
                         {
-                            q[1] = new DataPoint(Core.Axis.dataToPointLinearPlane(0, col, Min, Max, origin, terminus, 1, dVal));
+                            q[1] = new DataPoint(Axis.dataToPointLinearPlane(0, col, Min, Max, origin, terminus, 1, dVal));
                             q[1].point.X = (int)x.Map(1);
                             q[1].point.Y = (int)y.Map(dVal);
 
@@ -204,11 +204,11 @@ namespace Infragistics.UltraChart.Core.Layers
                 }
 
                 //points for polygon fill.
-                q[off_scale] = new DataPoint(Core.Axis.dataToPointLinearPlane(0, off_scale - 1, Min, Max, origin, terminus, off_scale - 1, fill));
+                q[off_scale] = new DataPoint(Axis.dataToPointLinearPlane(0, off_scale - 1, Min, Max, origin, terminus, off_scale - 1, fill));
                 q[off_scale].point.X = (int)x.Map(off_scale - 1);
                 q[off_scale].point.Y = (int)y.Map(fill);
                 
-                q[off_scale + 1] = new DataPoint(Core.Axis.dataToPointLinearPlane(0, col - 1, Min, Max, origin, terminus, 0, fill));
+                q[off_scale + 1] = new DataPoint(Axis.dataToPointLinearPlane(0, col - 1, Min, Max, origin, terminus, 0, fill));
                 q[off_scale + 1].point.X = (int)x.Map(0);
                 q[off_scale + 1].point.Y = (int)y.Map(fill);
                 

@@ -105,6 +105,15 @@ namespace Infragistics.UltraChart.Core.Layers {
         #endregion
 
         #region Axis ctor
+        protected Axis(IChartComponent component, ChartCore core, AxisNumber axisNumber) : base(component, core) {
+            this.axisNumber = axisNumber;
+            lineStyle = new LineStyle();
+            majorGridLineStyle = new LineStyle();
+            minorGridLineStyle = new LineStyle();
+            labelStyle = new LabelStyle();
+            seriesLabelStyle = new LabelStyle();
+        }
+
         public abstract double IntervalPercentageWindow { get; set; }
         public abstract double IntervalPercentageTotal { get; set; }
         public abstract void IntervalCountWindow(int n);
@@ -212,7 +221,7 @@ namespace Infragistics.UltraChart.Core.Layers {
 
         #region Virtual Functions
         public override ChartAppearance GetAppearance() {
-            if (axisNumber == AxisNumber.X_Axis) {
+            if (axisNumber == AxisNumber.X_Axis || axisNumber == AxisNumber.X2_Axis) {
                 return component.GetChartAppearance(ChartAppearanceTypes.X_Axis);
             }
             if (axisNumber == AxisNumber.Y2_Axis) {

@@ -3,6 +3,7 @@ using System.Drawing;
 
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 
 
@@ -81,6 +82,16 @@ namespace Infragistics.UltraChart.Core.Layers
         public Point				axisLineStart	= new Point();
         public Point				axisLineEnd		= new Point();
         protected int				widthOrHeight	= AxisAppearance.DefaultExtent;
+
+        protected Axis3D(IChartComponent component, ChartCore core, AxisNumber axisNumber) : base(component, core)
+        {
+            this.axisNumber = axisNumber;
+            lineStyle = new LineStyle();
+            majorGridLineStyle = new LineStyle();
+            minorGridLineStyle = new LineStyle();
+            labelStyle = new LabelStyle();
+            seriesLabelStyle = new LabelStyle();
+        }
 
 
         public abstract double	IntervalPercentageWindow { get; set; }

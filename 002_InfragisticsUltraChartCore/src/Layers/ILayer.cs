@@ -23,7 +23,8 @@ namespace Infragistics.UltraChart.Core.Layers
 	{
 		GroupBySeries,
 		ContinuousData,
-		DateData
+		DateData,
+		GroupByCategory
 	}
 
 

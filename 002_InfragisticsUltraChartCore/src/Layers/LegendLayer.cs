@@ -12,6 +12,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		protected ChartLayer chart = null;
 		protected int boundsBuffer = 5;
 		protected int iconBuffer = 8;
+		protected int spanPercentage = 25;
 
 		public LegendLayer(IChartComponent component, ChartCore core) : base(component, core)
 		{
@@ -36,6 +37,37 @@ namespace Infragistics.UltraChart.Core.Layers
 		{
 			this.outerBounds = bounds;
 			this.CalculateInnerBounds();
+		}
+
+		/// <summary>
+		/// Takes the legend's share of the bounds on the side that LegendAppearance.Location names:
+		/// outerBounds becomes the legend's area and innerBounds what is left to the chart.
+		/// </summary>
+		protected override void CalculateInnerBounds()
+		{
+			LegendAppearance appearance = (LegendAppearance)GetAppearance();
+			Rectangle all = this.outerBounds;
+			int w = all.Width * spanPercentage / 100, h = all.Height * spanPercentage / 100;
+			this.innerBounds = all;
+			switch (appearance.Location)
+			{
+				case LegendLocation.Left:
+					this.outerBounds.Width = w;
+					this.innerBounds = new Rectangle(all.X + w, all.Y, all.Width - w, all.Height);
+					break;
+				case LegendLocation.Right:
+					this.outerBounds = new Rectangle(all.Right - w, all.Y, w, all.Height);
+					this.innerBounds.Width = all.Width - w;
+					break;
+				case LegendLocation.Top:
+					this.outerBounds.Height = h;
+					this.innerBounds = new Rectangle(all.X, all.Y + h, all.Width, all.Height - h);
+					break;
+				case LegendLocation.Bottom:
+					this.outerBounds = new Rectangle(all.X, all.Bottom - h, all.Width, h);
+					this.innerBounds.Height = all.Height - h;
+					break;
+			}
 		}
 
 		public override bool IsVisible()

@@ -206,7 +206,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				case AxisRangeType.Automatic:
 					rangeY.Maximum = data.GetDataMaxColumn( columnNumberY );
 					rangeY.Minimum = data.GetDataMinColumn( columnNumberY );
-					marginSpace = margin * rangeY.TotalRange / 100.0;
+					marginSpace = margin * (double)rangeY.TotalRange / 100.0;
 					rangeY.Maximum = data.GetDataMaxColumn( columnNumberY ) + marginSpace;
 					rangeY.Minimum = data.GetDataMinColumn( columnNumberY ) - marginSpace;
 					break;
@@ -223,7 +223,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				case AxisRangeType.Automatic:
 					rangeX.Maximum = data.GetDataMaxColumn( columnNumberX );
 					rangeX.Minimum = data.GetDataMinColumn( columnNumberX );
-					marginSpace2 = margin * rangeX.TotalRange / 100.0;
+					marginSpace2 = margin * (double)rangeX.TotalRange / 100.0;
 					rangeX.Maximum = data.GetDataMaxColumn( columnNumberX ) + marginSpace2;
 					rangeX.Minimum = data.GetDataMinColumn( columnNumberX ) - marginSpace2;
 					break;

@@ -7,6 +7,7 @@ using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Data;
+using Infragistics.UltraChart.Core.Util;
 
 #endregion // Using directives
 
@@ -256,44 +257,44 @@ namespace Infragistics.UltraChart.Core.Layers
             // item length 
             if ( this.Core.ChartType == ChartType.Bar || this.Core.ChartType == ChartType.BarLine )
             {
-                this.barWidth = setDataItemWidth( this.data.GetColumnCount(), this.data.GetColumnCount(), 0, 0, dist);	
+                this.barWidth = Axis.setDataItemWidth( this.data.GetColumnCount(), this.data.GetColumnCount(), 0, 0, dist);	
             }
             else
             {
-                this.barWidth = setDataItemWidth( this.data.GetColumnCount(), this.data.GetRowCount(), 0, 0, dist);	
+                this.barWidth = Axis.setDataItemWidth( this.data.GetColumnCount(), this.data.GetRowCount(), 0, 0, dist);	
             }
 
-            this.barLength = setDataItemWidth( this.data.GetRowCount(), this.data.GetRowCount(), 0, 0, dist);			
+            this.barLength = Axis.setDataItemWidth( this.data.GetRowCount(), this.data.GetRowCount(), 0, 0, dist);			
         #endregion convert into chart coordinate loop
 
             for (int i = 0; i < ItemCount; i++) 
             {
-                int distArg = setDataItemLinear(ItemCount-1, ItemCount, 0, 0, dist, i); 
+                int distArg = Axis.setDataItemLinear(ItemCount-1, ItemCount, 0, 0, dist, i); 
 
                 if ( this.axisNumber == AxisNumber.X_Axis && this.axisType == SetLabelAxisType.ContinuousData )
                 {
-                        distArg = setDataItemLinear( this.data.GetColumnCount(), 1, 0, 0, dist, i);
+                        distArg = Axis.setDataItemLinear( this.data.GetColumnCount(), 1, 0, 0, dist, i);
                 }
                 else if ( this.axisNumber == AxisNumber.Y_Axis && this.axisType == SetLabelAxisType.ContinuousData )
                 {
                     if ( this.Core.ChartType == ChartType.Bar || this.Core.ChartType == ChartType.BarLine )
                     {
-                        distArg = setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);
+                        distArg = Axis.setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);
                     }
                     else
                     {
-                        distArg = setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);
+                        distArg = Axis.setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);
                     }
                 }
                 else if ( this.axisNumber == AxisNumber.Z_Axis && this.axisType == SetLabelAxisType.ContinuousData )
                 {
-                    distArg = setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);
+                    distArg = Axis.setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);
                 }
                 else if ( this.axisNumber == AxisNumber.Y_Axis )
                 {
                     if ( this.Core.ChartType == ChartType.Bar || this.Core.ChartType == ChartType.BarLine )
                     {
-                        distArg = setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);	    	
+                        distArg = Axis.setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);	    	
                     }
                 }
 
@@ -356,7 +357,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 if ( ( this.drawingStyle & AxisStyle.MajorLabelVisible ) > 0 ) 
                 {
                     ChartCore.Environment[ DefaultConstants.ENV_ITEM_LABEL ] = labelStr;
-                    ChartCore.Environment[ DefaultConstants.ENV_DATA_VALUE ] = (double)i;
+                    ChartCore.Environment[ DefaultConstants.ENV_DATA_VALUE ] = ItemCount > 1 ? dataMin + i * (dataMax - dataMin) / (ItemCount - 1) : (double)i;
                     ChartCore.Environment["LABEL_RENDER_LOCATION"] = LabelRenderLocation.Outer;
                     str = LabelFormatter.replaceKeywords( itemLabelFormat );
                     drawLabel( scene, position, str );

@@ -402,7 +402,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			
 			//(4) Calculate & Get the affine for minimum & maximum of Axis.
 			Infragistics.UltraChart.Core.IAdvanceAxis yAxis = null;
-			if(this.axisNumber == AxisNumber.Y_Axis)
+			if(this.axisNumber != AxisNumber.Y2_Axis)
 			{
 				yAxis = (Infragistics.UltraChart.Core.IAdvanceAxis)this.ChartCore.GetChartLayer().Grid["Y"];
 			}

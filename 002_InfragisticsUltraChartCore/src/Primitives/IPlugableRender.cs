@@ -10,8 +10,29 @@ namespace Infragistics.UltraChart.Core.Primitives
 		HitTest=1,
 		Skin=2,
 		Tooltip=4,
+		DDValue=8,
+		Opaque=16,
+		Transparent=32,
+		DataVisiblePoint=64,
+		NO_JOIN=128,
+		Round=256,
+		Style=512,
 
-		Special1=1024
+		Special1=1024,
+		Contourline=2048,
+		Plastic=4096,
+		LeftCap=8192,
+		RightCap=16384,
+		BottomCap=32768,
+		All=65535,
+		/// <summary>
+		/// Any capability but Skin alone: the primitive is found by hit-test and row/column look-up.
+		/// </summary>
+		Control=All & ~Skin,
+		/// <summary>
+		/// Selection primitives, hit-tested first.
+		/// </summary>
+		Selection=65536
 	}
 	#endregion
 }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Xml.Serialization;
 
+using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Resources.Appearance
@@ -102,7 +103,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 		#region DesignerCode
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public bool ShouldSerialize()
+		public override bool ShouldSerialize()
 		{
 			return (this.ShouldSerializeColumnSpacing() || this.ShouldSerializeNullHandling());
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 
+using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Resources.Appearance
@@ -242,7 +243,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// Internal, single-point of entry from which the PropertyGrid detects if any of this objects should be serialized
 		/// </summary>
 		/// <returns>Returns true if at least one property has a non-default value set</returns>
-		public bool ShouldSerialize()
+		public override bool ShouldSerialize()
 		{
 			return ( columnAppearance.ShouldSerialize() || 
 				     lineAppearance.ShouldSerialize() ||

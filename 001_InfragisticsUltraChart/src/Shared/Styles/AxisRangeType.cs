@@ -7,6 +7,7 @@ namespace Infragistics.UltraChart.Shared.Styles
 	public enum AxisRangeType
 	{
 		Automatic,
-		Custom
+		Custom,
+		Auto = Automatic
 	}
 }

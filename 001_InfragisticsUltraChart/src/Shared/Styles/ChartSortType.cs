@@ -7,6 +7,9 @@ namespace Infragistics.UltraChart.Shared.Styles
 	{
 		None,
 		Ascending,
-		Descending
+		Descending,
+		NotSorted = None,
+		SortAscending = Ascending,
+		SortDescending = Descending
 	}
 }

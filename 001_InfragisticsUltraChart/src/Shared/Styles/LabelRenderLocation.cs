@@ -9,6 +9,13 @@ namespace Infragistics.UltraChart.Shared.Styles
 		GridLayer,
 		ChartLayer,
 		AdornmentLayer,
-		Axis
+		Axis,
+		AxisMajor,
+		Plot,
+		Inner,
+		Inside,
+		Internal,
+		Outer,
+		AtAxisEnd
 	}
 }

@@ -6,6 +6,9 @@ namespace Infragistics.UltraChart.Shared.Styles
 	public enum StackStyle
 	{
 		Normal,
-		Complete
+		Complete,
+		Percent = Complete,
+		Percentages = Complete,
+		PercentAll = Complete
 	}
 }

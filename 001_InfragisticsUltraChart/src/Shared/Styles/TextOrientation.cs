@@ -8,6 +8,8 @@ namespace Infragistics.UltraChart.Shared.Styles
 		VerticalLeftFacing,
 		VerticalRightFacing,
 		Horizontal,
-		Custom
+		Custom,
+		VerticalFacingLeft = VerticalLeftFacing,
+		VerticalFarLeft = VerticalLeftFacing
 	}
 }

@@ -7,6 +7,7 @@ namespace Infragistics.UltraChart.Shared.Styles
 	{
 		Never,
 		MouseMove,
-		MouseClick
+		MouseClick,
+		PointOnMouseOver
 	}
 }

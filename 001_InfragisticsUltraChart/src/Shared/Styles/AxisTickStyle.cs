@@ -1,0 +1,11 @@
+namespace Infragistics.UltraChart.Shared.Styles
+{
+	/// <summary>
+	/// Axis tick mark spacing options.
+	/// </summary>
+	public enum AxisTickStyle
+	{
+		Percentage,
+		DataInterval
+	}
+}

@@ -1,0 +1,15 @@
+namespace Infragistics.UltraChart.Shared.Styles
+{
+	/// <summary>
+	/// Colour model options.
+	/// </summary>
+	public enum ColorModels
+	{
+		LinearRange,
+		RandomRange,
+		Random,
+		SimpleColors,
+		CustomLinear,
+		CustomRandom
+	}
+}

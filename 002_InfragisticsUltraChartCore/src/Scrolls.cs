@@ -1,0 +1,13 @@
+namespace Infragistics.UltraChart.Core
+{
+	/// <summary>
+	/// The directions in which a web chart scrolls (ChartCore.ScrollType).
+	/// </summary>
+	public enum Scrolls
+	{
+		None,
+		Horizontal,
+		Vertical,
+		Both
+	}
+}

@@ -209,7 +209,8 @@ namespace Infragistics.UltraChart.Core.Layers
 
         private string DrawAreaSpecificToolTips(string toolTipFormatString)
         {
-            object[] valueArray = (object[])highlightPrimitive.Value;
+            object[] valueArray = highlightPrimitive.Value as object[];
+            if (valueArray == null) return toolTipFormatString;
             int startIdx = 0, endIdx = 0;
             string dataValue = "";
 

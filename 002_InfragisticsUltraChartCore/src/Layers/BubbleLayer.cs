@@ -83,6 +83,71 @@ namespace Infragistics.UltraChart.Core.Layers
 		}
 		#endregion
 
+		/// <summary>
+		/// Draws one bubble a row at (ColumnX, ColumnY) with a radius scaled by ColumnZ, the largest first.
+		/// </summary>
+		public override void FillSceneGraph(SceneGraph scene)
+		{
+			base.FillSceneGraph(scene);
+
+			BubbleChartAppearance appearance = (BubbleChartAppearance)GetAppearance();
+			IAdvanceAxis xAxis = (IAdvanceAxis)Grid["X"];
+			IAdvanceAxis yAxis = (IAdvanceAxis)Grid["Y"];
+			xAxis.MapMinimum = outerBounds.Left;
+			xAxis.MapMaximum = outerBounds.Right;
+			yAxis.MapMinimum = outerBounds.Bottom;
+			yAxis.MapMaximum = outerBounds.Top;
+
+			int xColumn = appearance.ColumnX, yColumn = appearance.ColumnY, zColumn = appearance.ColumnZ;
+			if (data is IChartDataFilter)
+			{
+				IChartDataFilter filter = (IChartDataFilter)data;
+				xColumn = filter.GetFilteredColumnNumber(xColumn);
+				yColumn = filter.GetFilteredColumnNumber(yColumn);
+				zColumn = filter.GetFilteredColumnNumber(zColumn);
+			}
+			if (data is ChartDemoData || xColumn == -1 || yColumn == -1 || zColumn == -1)
+			{
+				xColumn = 0;
+				yColumn = 1;
+				zColumn = 2;
+			}
+
+			double zMin = data.GetDataMinColumn(zColumn);
+			double zMax = data.GetDataMaxColumn(zColumn);
+			int maxRadius = Math.Max(Math.Min(outerBounds.Width, outerBounds.Height) / 10, 2);
+			int minRadius = Math.Max(maxRadius / 5, 1);
+			int rowCount = data.GetRowCount();
+			ChartTextAppearance nextChartText = this.unmatchableChartTextAppearance;
+			InitSortedBubbles(rowCount, ChartSortType.SortDescending);
+
+			for (int row = 0; row < rowCount; row++)
+			{
+				if (nullHandler == NullHandling.DontPlot && (data.GetObjectValue(row, xColumn) == null
+					|| data.GetObjectValue(row, yColumn) == null || data.GetObjectValue(row, zColumn) == null))
+				{
+					continue;
+				}
+				double x = data.GetValue(row, xColumn), y = data.GetValue(row, yColumn), z = data.GetValue(row, zColumn);
+				double ratio = zMax > zMin ? (z - zMin) / (zMax - zMin) : 1;
+				int radius = minRadius + (int)(ratio * (maxRadius - minRadius));
+				Point center = new Point((int)xAxis.Map(x), (int)yAxis.Map(y));
+
+				Ellipse bubble = new Ellipse(center, radius);
+				bubble.fillColor = colorModel.getFillColor(row, zColumn, z);
+				bubble.drawColor = colorModel.getOutlineColor(row, zColumn, z);
+				bubble.Row = row;
+				bubble.Column = zColumn;
+				bubble.Value = new object[] { x, y, z };
+				bubble.Caps = PCaps.All;
+				bubble.Chart = ChartType.BubbleChart;
+				bubble.Layer = this;
+				bubble.Path = Path;
+				AddToSceneGraph(scene, bubble, radius, center, ref nextChartText, ChartSortType.SortDescending);
+			}
+			ProcessDeferredPrimitives(scene);
+		}
+
 		#region Sorted List helpers
 
 		private void InitSortedBubbles(int rowCount, ChartSortType direction)

@@ -275,7 +275,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				realRow = i / 2;
 				for( int k = colCount - 1; k > 0; k-- )
 				{
-					val = this.data.GetObjectValue( i, k );
+					val = this.data.GetObjectValue( realRow, (k + 1) / 2 );
 					if (val == null)
 					{
 						switch (nullHandler)
@@ -292,7 +292,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						}
 					}
 
-					realCol = k / 2;
+					realCol = (k - 1) / 2;
 
 					IFGOFF quad = new IFGOFF();
 					quad.nverts = 4;
@@ -319,7 +319,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					quad.Caps = PCaps.None;
 					quad.Row = realRow;
 					quad.Column = realCol;
-					quad.Value = getAllFourPointValues( i, k );
+					quad.Value = getAllFourPointValues( realRow, realCol + 1 );
 					quad.Path = this.Path;
 					quad.Chart = Infragistics.UltraChart.Shared.Styles.ChartType.Heatmap3D;
 					quad.Layer = this;

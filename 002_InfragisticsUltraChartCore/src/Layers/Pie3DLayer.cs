@@ -81,7 +81,7 @@ namespace Infragistics.UltraChart.Core.Layers
             PieChartAppearance   pieApp = (PieChartAppearance)this.GetAppearance();
             this.PieThickness = pieApp.PieThickness;
 
-            ColorAppearance colorApp = (ColorAppearance)component.GetChartAppearance( ChartAppearanceTypes.Data );
+            ColorAppearance colorApp = (ColorAppearance)component.GetChartAppearance( ChartAppearanceTypes.Color );
             
             if ( colorApp.AlphaLevel < 230 )
             {

@@ -439,7 +439,8 @@ namespace Infragistics.UltraChart.Core.Layers // ChartCore\Layers
 			//Remove all datavalue related keyword
 			object[] data = null;
 
-			data = (object[]) primitiveUnderObservation.Value;
+			data = primitiveUnderObservation.Value as object[];
+			if ( data == null ) return toolTipFormatString;
 
 			int pos = 0;
 			int pos2 = 0;

@@ -353,6 +353,13 @@ namespace Infragistics.UltraChart.Core
 						this.Is3D = false;
 						break;
 				}
+				if(!Is3D && prevChartType!=chartType)
+				{
+					// 2D value axes label values, set axes label items
+					bool barX = chartType==ChartType.BarChart || chartType==ChartType.StackBar;
+					prevAppX.Labels.ItemFormatString = barX || chartType==ChartType.ScatterChart || chartType==ChartType.BubbleChart || chartType==ChartType.ScatterLineChart ? "<DATA_VALUE:00.##>" : "<ITEM_LABEL>";
+					prevAppY.Labels.ItemFormatString = barX || chartType==ChartType.HeatMap ? "<ITEM_LABEL>" : "<DATA_VALUE:00.##>";
+				}
 				if(this.colorModel is SimpleColorModel)
 					((SimpleColorModel)this.colorModel).SetColorByRow(isDataWithLabelsRequired);
 				CreateDemoData();

@@ -191,7 +191,6 @@ namespace Infragistics.UltraChart.Core.Layers
                 ply.Chart = this.ChartCore.ChartType;
                 ply.Layer = this;
                 ply.Column = ply.Row = i;
-                scene.Add(ply);
 
                 double fill = 0;
                 if (Min * Max < 0)
@@ -234,7 +233,9 @@ namespace Infragistics.UltraChart.Core.Layers
                 poly.PE.Fill = bright;
                 poly.PE.FillOpacity = (byte)alpha;
                 poly.Path = this.Path;
+                poly.drawColor = Color.Empty;
                 scene.Add(poly);
+                scene.Add(ply);
             }
         }
 

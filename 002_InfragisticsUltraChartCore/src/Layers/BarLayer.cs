@@ -30,6 +30,8 @@ namespace Infragistics.UltraChart.Core.Layers
 		protected override void ValidateDataForChart()
 		{
 			base.ValidateDataForChart();
+			if ( !dataIsValid )
+				return;
 
 			//handle data invalid differently for stacked bar layer
 			BarChartAppearance barChartAppearance = (BarChartAppearance)component.GetChartAppearance( ChartAppearanceTypes.BAR_CHART );

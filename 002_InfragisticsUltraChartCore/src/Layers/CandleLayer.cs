@@ -76,8 +76,22 @@ namespace Infragistics.UltraChart.Core.Layers
 					int openY = (int)yAxis.Map(open);
 					int closeY = (int)yAxis.Map(close);
 
-					int openX = (int)xAxis.Map(n);
-					int closeX = (int)xAxis.Map(n + 1);
+					int openX = (int)xAxis.Map(n + 0.25);
+					int closeX = (int)xAxis.Map(n + 0.75);
+
+					if (appearance.VolumeVisible)
+					{
+						// the volume: a bar in the bottom quarter, the highest volume filling it
+						int volumeY = outerBounds.Bottom - (int)(outerBounds.Height / 4 * data.GetValue(n,5) / Math.Max(data.GetDataMaxColumn(5), 1));
+						Box volume		= new Box(new Point(openX, volumeY), closeX - openX, outerBounds.Bottom - volumeY);
+						volume.fillColor	= Color.FromArgb(this.colorModel.GetAlpha(), appearance.VolumeColor);
+						volume.drawColor	= this.colorModel.getOutlineColor(0,0,0);
+						volume.Layer		= this;
+						volume.Row			= n;
+						volume.Column		= 5;
+						volume.Value		= data.GetValue(n,5);
+						scene.Add(volume);
+					}
 
 					int height = Math.Abs(openY - closeY);
 					if (height == 0)

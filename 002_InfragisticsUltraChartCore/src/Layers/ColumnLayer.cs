@@ -47,7 +47,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 		public override ChartAppearance GetAppearance()
 		{
-			if (this.Core.ChartType == ChartType.StandardColumnChart || this.Core.ChartType == ChartType.StandardColumnChart3D)
+			if (this.Core.ChartType != ChartType.ColumnLineChart)
 			{
 				return component.GetChartAppearance(ChartAppearanceTypes.Column);
 			}

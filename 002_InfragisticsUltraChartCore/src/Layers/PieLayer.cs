@@ -190,7 +190,7 @@ namespace Infragistics.UltraChart.Core.Layers
                             explicitSlices != null && explicitSlices.Count > 0 && explicitSlices.Contains(sliceFilteredRowIndex))
                         {
                             // break it
-                            centerPt = Axis.angularToCartesian(pieCenter, ca.BreakDistancePercentage, startAngleRad + angleSweepRad / 2.0);
+                            centerPt = Axis.angularToCartesian(pieCenter, breakDistance, startAngleRad + angleSweepRad / 2.0);
                         }
                         b = new Infragistics.UltraChart.Core.Primitives.Wedge(centerPt, pieRadiusEffective,
                                 (float)RadianToDegree(startAngleRad),
@@ -265,7 +265,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 if (ca.BreakAllSlices || ca.BreakOthersSlice)
                 {
                     // break it
-                    centerPt = Axis.angularToCartesian(pieCenter, ca.BreakDistancePercentage, startAngleRad + angleSweepRad / 2.0);
+                    centerPt = Axis.angularToCartesian(pieCenter, breakDistance, startAngleRad + angleSweepRad / 2.0);
                 }
 				
 				Point outerpieCenter = Axis.angularToCartesian(centerPt, pieRadiusEffective + 20, startAngleRad + angleSweepRad / 2.0);

@@ -329,7 +329,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				this.seriesLabels[ i ] = seriesLabel;
 
 				
-				if( sca.Icon != SymbolIcon.None )
+				if( sca.Icon != SymbolIcon.Character )
 				{
 					SymbolIcon icon = GetSeriesSymbolIcon( i , sca );
 

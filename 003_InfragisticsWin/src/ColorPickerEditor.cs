@@ -369,7 +369,8 @@ namespace Infragistics.Win
         {
             get
             {
-                return ColorFromString( (string)this.TextBox.Text, this.DefaultColor );
+                Color color;
+                return GetColorFromString( this.TextBox.Text, out color ) ? color : ColorFromString( (string)this.TextBox.Text, this.LastKnownGoodDisplayColor, this.AllowEmpty );
             }
         }
         /// <summary>

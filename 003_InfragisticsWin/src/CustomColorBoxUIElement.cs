@@ -193,7 +193,7 @@ namespace Infragistics.Win
 				}
 			}
 
-			if ( this.focusedElement == null )
+			if ( this.focusedElement == null || Array.IndexOf( this.colorElements, this.focusedElement ) < 0 )
 				this.focusedElement = this.colorElements[0];
 		}
 
@@ -359,7 +359,7 @@ namespace Infragistics.Win
 			{
 				if ( colorElements != null )
 				{
-					for ( int i = 0; i < colorElements.GetUpperBound(0); i++ )
+					for ( int i = 0; i <= colorElements.GetUpperBound(0); i++ )
 					{
 						if ( MatchesRGBA( colorElements[i].CustomColor.Color, value ) )
 						{

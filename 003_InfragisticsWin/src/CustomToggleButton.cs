@@ -1,5 +1,4 @@
 using Infragistics.Win;
-using Infragistics.Win.Layout;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 

@@ -506,7 +506,8 @@ namespace Infragistics.Win.UltraWinChart
 				this.adornmentRenderer.RenderChart(scene, this.Width, this.Height);
 
 				SceneGraph tooltip = new SceneGraph();
-				if (this.Tooltips.Display != TooltipDisplay.Never)
+				// PointOnMouseOver only highlights the item under the mouse.
+				if (this.Tooltips.Display == TooltipDisplay.MouseMove || this.Tooltips.Display == TooltipDisplay.MouseClick)
 				{
 					this.tooltipLayer.FillSceneGraph(tooltip, p);
 				}
@@ -604,7 +605,7 @@ namespace Infragistics.Win.UltraWinChart
 		protected override void OnMouseDoubleClick(MouseEventArgs e)
 		{
 			base.OnMouseDoubleClick(e);
-			ChartDataEventArgs drilled = this.GetChartInfoAtPoint(e.Location);
+			ChartDataEventArgs drilled = this.core.GetDrillLayer().DrillDown(e.X, e.Y) ?? this.GetChartInfoAtPoint(e.Location);
 			if (drilled != null && this.DrillDown != null)
 			{
 				this.DrillDown(this, drilled);

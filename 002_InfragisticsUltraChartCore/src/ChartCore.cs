@@ -445,13 +445,13 @@ namespace Infragistics.UltraChart.Core
 		private void SetDataIntoLegendForScatterLine(ChartTypeData chartTypeData)
 		{
 			Rectangle outerBound = this.titleLayer.GetInnerBounds();					
-			if(this.multipleData!=null && this.multipleData[0]!=null && chartTypeData == ChartTypeData.ScatterData)
+			if(chartTypeData == ChartTypeData.ScatterData || chartTypeData == ChartTypeData.ColumnData)
 			{  
 				this.legendLayer = new IconLegendLayer(this.component,this);
 				this.legendLayer.SetBounds(outerBound);								
 				this.legendLayer.SetColorModel(this.colorModel);
 				this.legendLayer.SetChart(this.chartLayer);
-				this.legendLayer.SetData(this.multipleData[0]);
+				this.legendLayer.SetData(this.multipleData[0]!=null ? this.multipleData[0] : this.data);
 			}
 			else if(this.multipleData!=null && this.multipleData[1]!=null && chartTypeData == ChartTypeData.LineData)
 			{
@@ -1048,10 +1048,10 @@ namespace Infragistics.UltraChart.Core
 			
 			GraphicsContext gc = new GraphicsContext();
 			gc.SetRenderingMode(SmoothingMode.HighQuality);
-			this.sceneGraph.Add(gc);//This should go in as the first context
+			this.BaseScene.Add(gc);//This should go in as the first context
 			gc = new GraphicsContext();
 			gc.ResetClip();
-			this.sceneGraph.Add(gc);
+			this.BaseScene.Add(gc);
 
 			this.borderLayer.FillSceneGraph(this.BaseScene);
 			this.titleLayer.FillSceneGraph(this.BaseScene);
@@ -1079,7 +1079,7 @@ namespace Infragistics.UltraChart.Core
 				}
 				if(!Is3D)
 				{
-					this.skinLayer.FillSceneGraph(sceneGraph);
+					this.skinLayer.FillSceneGraph(this.BaseScene);
 				}
 
 				this.TitleLayerBounds = this.titleLayer.GetInnerBounds();
@@ -1313,7 +1313,7 @@ namespace Infragistics.UltraChart.Core
 				{
 					indexForDataToLegend++;
 				}
-				this.legendLayer.SetChart(this.multipleLayers[indexForDataToLegend]);
+				this.legendLayer.SetChart(indexForDataToLegend == 0 ? this.chartLayer : this.multipleLayers[0]);
 				this.legendLayer.SetData(this.multipleData[indexForDataToLegend]);				
 				defaultNotRequired=false;
 				return true;
@@ -1641,8 +1641,8 @@ namespace Infragistics.UltraChart.Core
 		{
 			if(prim == null) return null;
 
-			if(prim.Row==-1 || prim.Column==-1)
-				return null;
+			if(prim.Row==-1 || prim.Column==-1 || prim is Polyline || prim is Polygon)
+				return null; // a series line or area is no single data item; its DataPoints are
 
 			IChartData data1 = null;
 			int row = prim.Row;

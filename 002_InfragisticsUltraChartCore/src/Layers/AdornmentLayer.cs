@@ -103,7 +103,7 @@ namespace Infragistics.UltraChart.Core.Layers
         public bool OnMouseMove(int x, int y)
         {
             WinTooltipAppearance tooltipApp = (WinTooltipAppearance)GetAppearance();
-            if (tooltipApp.Display == TooltipDisplay.MouseMove)
+            if (tooltipApp.Display == TooltipDisplay.MouseMove || tooltipApp.Display == TooltipDisplay.PointOnMouseOver)
             {
                 //make a primitive highlighted.
                 return CheckForPrimitiveAtPoint(x, y);

@@ -270,6 +270,7 @@ namespace Infragistics.UltraChart.Core.Layers {
             majorGridLineThickness = axisApp.MajorGridLines.Thickness;
 
             setStyle(AxisStyle.MinorGridLineVisible, axisApp.MinorGridLines.Visible);
+            setStyle(AxisStyle.StripLineVisible, axisApp.StripLines.Visible);
             minorGridLineColor = Color.FromArgb(axisApp.MinorGridLines.AlphaLevel, axisApp.MinorGridLines.Color);
             minorGridLineStyle.DrawStyle = axisApp.MinorGridLines.DrawStyle;
             minorGridLineThickness = axisApp.MinorGridLines.Thickness;
@@ -330,10 +331,7 @@ namespace Infragistics.UltraChart.Core.Layers {
                 basicAxisLine.Path = this.Path;
                 scene.Add(basicAxisLine);
             }
-            // orientation 
-            if ((drawingStyle & AxisStyle.OrientationVertical) > 0) {
-                labelStyle.Orientation = TextOrientation.VerticalFacingLeft;
-            }
+            // orientation: the appearance's (RetrieveAppearanceProperties); a vertical axis keeps it
             if ((drawingStyle & AxisStyle.DockingStyleLeft) > 0) {
                 labelStyle.HorizontalAlign = System.Drawing.StringAlignment.Far;
             }
@@ -381,10 +379,10 @@ namespace Infragistics.UltraChart.Core.Layers {
                     case AxisNumber.X_Axis:
                         this.LabelDy = axisApp.ScrollScale.Width;
                         break;
-                    case AxisNumber.X2_Axis:
+                    case AxisNumber.Y_Axis:
                         sbxoff = this.LabelDx = -axisApp.ScrollScale.Width;
                         break;
-                    case AxisNumber.Z_Axis:
+                    case AxisNumber.X2_Axis:
                         sbyoff = this.LabelDy = -axisApp.ScrollScale.Width;
                         break;
                     case AxisNumber.Y2_Axis:

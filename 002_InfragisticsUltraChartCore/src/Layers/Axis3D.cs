@@ -44,6 +44,9 @@ namespace Infragistics.UltraChart.Core.Layers
         public float				spanStart1;
         public float				spanEnd1;
         public Vector3D				spanPlane1		= new Vector3D();
+        // Second leg of the L: from the tick along spanPlane2 for spanEnd2 (none while zero).
+        public float				spanEnd2;
+        public Vector3D				spanPlane2		= new Vector3D();
         public LabelStyle			labelStyle;
         public string				labelFormat;
         private bool				m_ShowScrollbar = false;
@@ -316,6 +319,16 @@ namespace Infragistics.UltraChart.Core.Layers
             line.drawColor = majorGridLineColor;
             line.Path = Path; 
             scene.Add(line);
+
+            if (spanEnd2 != 0)
+            {
+                Line3D leg = new Line3D(p_i, Vector3D.add(p_i, Vector3D.scale(spanEnd2, spanPlane2)));
+                leg.PE.StrokeWidth = majorGridLineThickness;
+                leg.lineStyle = majorGridLineStyle;
+                leg.drawColor = majorGridLineColor;
+                leg.Path = Path;
+                scene.Add(leg);
+            }
         }
 
         public void drawLabel(SceneGraph scene, Vector3D p_i, Object Value)

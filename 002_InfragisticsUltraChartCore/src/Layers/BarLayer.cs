@@ -52,7 +52,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			//handle data invalid message differently for stacked bar layer
 			BarChartAppearance barChartAppearance = (BarChartAppearance)component.GetChartAppearance( ChartAppearanceTypes.BAR_CHART );
 
-			if ( this.Stacked )
+			if ( this.Stacked && data != null && data.GetColumnCount() > 0 )
 			{
 				return string.Format( SR.GetString("SR_30"), "Bar" );
 

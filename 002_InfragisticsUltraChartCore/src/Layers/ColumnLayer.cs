@@ -60,7 +60,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 		public override string GetDataInvalidMessage()
 		{
-			if (Stacked)
+			if (Stacked && data != null && data.GetColumnCount() > 0)
 			{
 				return String.Format(SR.GetString("SR_30"), "Column");
 			}

@@ -25,8 +25,8 @@ namespace Infragistics.UltraChart.Core.Layers
 		public override void FillSceneGraph(SceneGraph scene)
 		{
 			base.FillSceneGraph(scene);
-			Line hair = new Line(new Point(innerBounds.X, hairy), new Point(innerBounds.Width, hairy));
-			Line hair2 = new Line(new Point(hairx, innerBounds.Y), new Point(hairx, innerBounds.Height));
+			Line hair = new Line(new Point(innerBounds.X, hairy), new Point(innerBounds.Right, hairy));
+			Line hair2 = new Line(new Point(hairx, innerBounds.Y), new Point(hairx, innerBounds.Bottom));
 			hair.Path = hair2.Path = Path;
 			scene.Add(hair);
 			scene.Add(hair2);

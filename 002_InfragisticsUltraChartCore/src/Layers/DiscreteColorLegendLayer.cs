@@ -422,20 +422,18 @@ namespace Infragistics.UltraChart.Core.Layers
 
 		private Color GetFillColor ( int i )
 		{
-			if ( GetColorByRow() )
-				return colorModel.getFillColor ( i , 0, 0);
-			return colorModel.getFillColor ( 0, i, 0);
+			return colorModel.getFillColor ( i, i, 0);
 		}
 
 		private Color GetOutlineColor ( int i)
 		{
-			return colorModel.getOutlineColor ( 0, i, 0 );
+			return colorModel.getOutlineColor ( i, i, 0 );
 		}
 
 		private bool GetColorByRow ()
 		{
 			SimpleColorModel scm = (SimpleColorModel) colorModel;
-			return scm.GetColorByRow (); 
+			return scm.GetColorByRow () || chart is LineLayer; 
 		}
 	} // ending class
 } // ending namespace

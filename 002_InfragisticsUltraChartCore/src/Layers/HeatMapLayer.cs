@@ -9,7 +9,7 @@ using Infragistics.UltraChart.Shared.Styles;
 namespace Infragistics.UltraChart.Core.Layers
 {
 	/// <summary>
-	/// 2D heat map: one box a data value, rows bottom to top and columns left to right,
+	/// 2D heat map: one box a data value, rows top to bottom (as the grid labels them) and columns left to right,
 	/// coloured from the colour model's first colour (data minimum) to its last (data maximum).
 	/// </summary>
 	public class HeatMapLayer : ChartLayer
@@ -43,8 +43,8 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			for (int row = 0; row < rows; row++)
 			{
-				int top = outerBounds.Bottom - (row + 1) * outerBounds.Height / rows;
-				int bottom = outerBounds.Bottom - row * outerBounds.Height / rows;
+				int top = outerBounds.Top + row * outerBounds.Height / rows;
+				int bottom = outerBounds.Top + (row + 1) * outerBounds.Height / rows;
 				for (int col = 0; col < cols; col++)
 				{
 					object val = data.GetObjectValue(row, col);

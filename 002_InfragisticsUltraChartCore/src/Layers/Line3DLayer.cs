@@ -38,6 +38,11 @@ namespace Infragistics.UltraChart.Core.Layers
 		{
 			base.FillSceneGraph(scene);
 
+			// the ribbons' faces are drawn together, farthest first
+			Epoch epoch = Epoch.FaceWiseDrawing();
+			epoch.Path = Path;
+			scene.Add(epoch);
+
 			LineChartAppearance appearance = (LineChartAppearance)GetAppearance( );
 			this.nullHandler = appearance.NullHandling;
 

@@ -234,8 +234,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				pl.Chart = ChartType.Line;
 				pl.PE.StrokeWidth = lineApp.Thickness;
 
-				pl.drawColor = this.colorModel.getOutlineColor(row, 0, 0);
-				pl.fillColor = this.colorModel.getFillColor(row, 0, 0);
+				pl.drawColor = this.colorModel.getOutlineColor(row, row, 0);
+				pl.fillColor = this.colorModel.getFillColor(row, row, 0);
 				pl.lineStyle = new LineStyle(lineApp.StartStyle, lineApp.EndStyle,lineApp.DrawStyle);
 				pl.lineStyle.MidPointAnchors = lineApp.MidPointAnchors;
 				pl.splineTension = this.splineTension;

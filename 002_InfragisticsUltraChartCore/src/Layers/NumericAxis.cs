@@ -455,12 +455,12 @@ namespace Infragistics.UltraChart.Core.Layers
 
                             if (this.labelStyle.Orientation == TextOrientation.Horizontal)
                             {
-                                this.labelStyle.VerticalAlign = StringAlignment.Center;
-                                this.labelStyle.HorizontalAlign = StringAlignment.Far;
+                                this.labelStyle.VerticalAlign = StringAlignment.Near;
+                                this.labelStyle.HorizontalAlign = StringAlignment.Center;
 
                                 if ((this.drawingStyle & AxisStyle.DockingStyleTop) > 0)
                                 {
-                                    this.labelStyle.HorizontalAlign = StringAlignment.Near;
+                                    this.labelStyle.VerticalAlign = StringAlignment.Far;
                                 }
                             }
 
@@ -823,12 +823,12 @@ namespace Infragistics.UltraChart.Core.Layers
 
                             if (this.labelStyle.Orientation == TextOrientation.Horizontal)
                             {
-                                this.labelStyle.VerticalAlign = StringAlignment.Center;
-                                this.labelStyle.HorizontalAlign = StringAlignment.Far;
+                                this.labelStyle.VerticalAlign = StringAlignment.Near;
+                                this.labelStyle.HorizontalAlign = StringAlignment.Center;
 
                                 if ((this.drawingStyle & AxisStyle.DockingStyleTop) > 0)
                                 {
-                                    this.labelStyle.HorizontalAlign = StringAlignment.Near;
+                                    this.labelStyle.VerticalAlign = StringAlignment.Far;
                                 }
                             }
 
@@ -1005,7 +1005,7 @@ namespace Infragistics.UltraChart.Core.Layers
             int maxMinorItems = 1000;
 
             #region Vars
-            string xF = "";
+            string xF = this.itemLabelFormat; // major labels: atmajor(...) of the format, else the whole format
             string yF = "";
             Match m = Regex.Match(this.itemLabelFormat, "atmajor\\((.+?)\\)");
 
@@ -1028,6 +1028,13 @@ namespace Infragistics.UltraChart.Core.Layers
             // logarithmic base
             double log_base = axisApp.LogBase;
             #endregion Vars
+            if (this.RangeType == AxisRangeType.Automatic)
+            {
+                // the automatic range runs between whole powers of the base
+                this.AutoLogCalculations();
+                this.Minimum = this.dataMin;
+                this.Maximum = this.dataMax;
+            }
             double logDataMin = Math.Log(Math.Max(dataMin, double.Epsilon), LogBase);
             double logDataMax = Math.Log(Math.Max(dataMax, double.Epsilon), LogBase);
             double logDataRange = logDataMax - logDataMin;
@@ -1138,12 +1145,12 @@ namespace Infragistics.UltraChart.Core.Layers
 
                     if (this.labelStyle.Orientation == TextOrientation.Horizontal)
                     {
-                        this.labelStyle.VerticalAlign = StringAlignment.Center;
-                        this.labelStyle.HorizontalAlign = StringAlignment.Far;
+                        this.labelStyle.VerticalAlign = StringAlignment.Near;
+                        this.labelStyle.HorizontalAlign = StringAlignment.Center;
 
                         if ((this.drawingStyle & AxisStyle.DockingStyleTop) > 0)
                         {
-                            this.labelStyle.HorizontalAlign = StringAlignment.Near;
+                            this.labelStyle.VerticalAlign = StringAlignment.Far;
                         }
                     }
 
@@ -1257,12 +1264,12 @@ namespace Infragistics.UltraChart.Core.Layers
 
                     if (this.labelStyle.Orientation == TextOrientation.Horizontal)
                     {
-                        this.labelStyle.VerticalAlign = StringAlignment.Center;
-                        this.labelStyle.HorizontalAlign = StringAlignment.Far;
+                        this.labelStyle.VerticalAlign = StringAlignment.Near;
+                        this.labelStyle.HorizontalAlign = StringAlignment.Center;
 
                         if ((this.drawingStyle & AxisStyle.DockingStyleTop) > 0)
                         {
-                            this.labelStyle.HorizontalAlign = StringAlignment.Near;
+                            this.labelStyle.VerticalAlign = StringAlignment.Far;
                         }
                     }
 

@@ -447,20 +447,20 @@ namespace Infragistics.UltraChart.Core.Layers
 				axisSpan = this.endPoint.X - this.startPoint.X;
 				if( this.labelStyle.Orientation == TextOrientation.VerticalLeftFacing )
 				{
-					this.labelStyle.VerticalAlign	 = StringAlignment.Center;
-					this.labelStyle.HorizontalAlign = StringAlignment.Near;
+					this.labelStyle.VerticalAlign	 = StringAlignment.Near;
+					this.labelStyle.HorizontalAlign = StringAlignment.Center;
 					if( ( this.drawingStyle & AxisStyle.DockingStyleTop ) > 0 )
 					{
-						this.labelStyle.HorizontalAlign = StringAlignment.Far;
+						this.labelStyle.VerticalAlign = StringAlignment.Far;
 					}
 				}
 				else if( this.labelStyle.Orientation == TextOrientation.Horizontal )
 				{
-					this.labelStyle.VerticalAlign	 = StringAlignment.Center;
-					this.labelStyle.HorizontalAlign = StringAlignment.Far;
+					this.labelStyle.VerticalAlign	 = StringAlignment.Near;
+					this.labelStyle.HorizontalAlign = StringAlignment.Center;
 					if( ( this.drawingStyle & AxisStyle.DockingStyleTop ) > 0 )
 					{
-						this.labelStyle.HorizontalAlign = StringAlignment.Near;
+						this.labelStyle.VerticalAlign = StringAlignment.Far;
 					}
 				}
 				else if( this.labelStyle.Orientation == TextOrientation.VerticalRightFacing )
@@ -477,7 +477,6 @@ namespace Infragistics.UltraChart.Core.Layers
 			if( ( this.drawingStyle & AxisStyle.OrientationVertical ) > 0 )
 			{
 				axisSpan = this.endPoint.Y - this.startPoint.Y;
-				this.labelStyle.Orientation = TextOrientation.VerticalRightFacing;
 				this.labelStyle.HorizontalAlign = StringAlignment.Far;
 				this.labelStyle.VerticalAlign = StringAlignment.Center;
 				if(( this.drawingStyle & AxisStyle.DockingStyleRight) > 0)
@@ -1354,12 +1353,12 @@ namespace Infragistics.UltraChart.Core.Layers
 			if( ( this.drawingStyle & AxisStyle.OrientationHorizontal ) > 0 )
 			{
 				axisSpan = this.endPoint.X - this.startPoint.X;
-				this.labelStyle.VerticalAlign	 = StringAlignment.Center;
-				this.labelStyle.HorizontalAlign = StringAlignment.Near;
+				this.labelStyle.VerticalAlign	 = StringAlignment.Near;
+				this.labelStyle.HorizontalAlign = StringAlignment.Center;
 				if( this.labelStyle.Orientation == TextOrientation.Horizontal )
 				{
-					this.labelStyle.VerticalAlign	 = StringAlignment.Center;
-					this.labelStyle.HorizontalAlign = StringAlignment.Far;
+					this.labelStyle.VerticalAlign	 = StringAlignment.Near;
+					this.labelStyle.HorizontalAlign = StringAlignment.Center;
 				}
 				else if( this.labelStyle.Orientation == TextOrientation.VerticalRightFacing )
 				{
@@ -1371,7 +1370,6 @@ namespace Infragistics.UltraChart.Core.Layers
 			if( ( this.drawingStyle & AxisStyle.OrientationVertical ) > 0 )
 			{
 				axisSpan = this.endPoint.Y - this.startPoint.Y;
-				this.labelStyle.Orientation = TextOrientation.VerticalRightFacing;
 				this.labelStyle.HorizontalAlign = StringAlignment.Far;
 				this.labelStyle.VerticalAlign = StringAlignment.Center;
 				this.seriesLabelStyle.Orientation = TextOrientation.VerticalLeftFacing;

@@ -83,7 +83,10 @@ namespace Infragistics.UltraChart.Core.Layers
 				axis.spanPlane1 = new Vector3D(1, 0, 0);
 				axis.spanStart1 = 0;
 				axis.spanEnd1 = v.x;
-				axis.spacer = new Vector3D(-LabelGap, 0, 0);
+				// the labels at the front of the left wall, where the boxes do not hide them, tied to the back wall by the wall's grid lines
+				axis.spacer = new Vector3D(-LabelGap, 0, -v.z);
+				axis.spanPlane2 = new Vector3D(0, 0, -1);
+				axis.spanEnd2 = v.z;
 				docking = AxisStyle.DockingStyleLeft;
 				if (chartType == ChartType.StackBar3D && axis.ChartData != null)
 				{

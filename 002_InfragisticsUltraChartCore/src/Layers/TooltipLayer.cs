@@ -231,8 +231,6 @@ namespace Infragistics.UltraChart.Core.Layers // ChartCore\Layers
 			string result = null;
 			tooltiptext = string.Empty;
 
-			result = GetTooltipFormat( ChartCore.ChartType, primitiveUnderObservation );
-
 			ChartDataEventArgs eventArgs = this.Core.GetChartInfoFromPrimitive( primitiveUnderObservation );
 
 			if ( eventArgs != null )
@@ -269,6 +267,8 @@ namespace Infragistics.UltraChart.Core.Layers // ChartCore\Layers
 
 				ChartCore.Environment["LABEL_RENDER_LOCATION"] = LabelRenderLocation.Internal;
 
+				// after the item's values, so that the chart type's own values (scatter Y, ...) win
+				result = GetTooltipFormat( ChartCore.ChartType, primitiveUnderObservation );
 				FillSceneGraph( scene, LabelFormatter.replaceKeywords( result ) );
 			}
 		}

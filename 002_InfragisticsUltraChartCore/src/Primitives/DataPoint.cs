@@ -25,5 +25,16 @@ namespace Infragistics.UltraChart.Core.Primitives
 		{
 			return System.Math.Abs(p.X - point.X) <= 3 && System.Math.Abs(p.Y - point.Y) <= 3;
 		}
+
+		/// <summary>
+		/// A point is not drawn: its highlight is a circle marker on it.
+		/// </summary>
+		public override void Highlight(SceneGraph scene, Color outline, Color fill)
+		{
+			Symbol marker = new Symbol(point, Infragistics.UltraChart.Shared.Styles.SymbolIcon.Circle, Infragistics.UltraChart.Shared.Styles.SymbolIconSize.Medium);
+			marker.drawColor = outline;
+			marker.fillColor = fill;
+			scene.Add(marker);
+		}
 	}
 }

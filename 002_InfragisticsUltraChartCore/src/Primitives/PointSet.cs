@@ -51,6 +51,14 @@ namespace Infragistics.UltraChart.Core.Primitives
 			this.character = character;
 		}
 
+		/// <summary>
+		/// The data points, hit-tested before the whole shape.
+		/// </summary>
+		public override System.Collections.IList GetPrimitives()
+		{
+			return Points(points);
+		}
+
 		public override bool HitTest(Point p)
 		{
 			Size charSize = Size.Empty;

@@ -27,6 +27,14 @@ namespace Infragistics.UltraChart.Core.Primitives
 			this.points = pts;
 		}
 
+		/// <summary>
+		/// The data points, hit-tested before the whole shape.
+		/// </summary>
+		public override System.Collections.IList GetPrimitives()
+		{
+			return Points(points);
+		}
+
 		public override bool HitTest(Point p)
 		{
 			bool inside = false;

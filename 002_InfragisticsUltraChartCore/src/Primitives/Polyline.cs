@@ -35,6 +35,14 @@ namespace Infragistics.UltraChart.Core.Primitives
 				this.lineStyle = ls;
 		}
 
+		/// <summary>
+		/// The data points, hit-tested before the whole shape.
+		/// </summary>
+		public override System.Collections.IList GetPrimitives()
+		{
+			return Points(points);
+		}
+
 		public override bool HitTest(Point p)
 		{
 			DataPoint last = null;

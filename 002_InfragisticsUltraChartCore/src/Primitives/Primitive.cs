@@ -105,6 +105,20 @@ namespace Infragistics.UltraChart.Core.Primitives
 		}
 
 		/// <summary>
+		/// The points that are not null.
+		/// </summary>
+		internal static IList Points(DataPoint[] points)
+		{
+			ArrayList list = new ArrayList();
+			for (int i = 0; points != null && i < points.Length; i++)
+			{
+				if (points[i] != null)
+					list.Add(points[i]);
+			}
+			return list;
+		}
+
+		/// <summary>
 		/// Distance from p to the segment a-b.
 		/// </summary>
 		internal static double DistanceToSegment(Point p, Point a, Point b)

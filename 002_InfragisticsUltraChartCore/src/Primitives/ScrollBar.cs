@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Core.Primitives
 {
@@ -155,6 +156,13 @@ namespace Infragistics.UltraChart.Core.Primitives
 			Box box = new Box(r);
 			box.fillColor = fill;
 			box.drawColor = outline;
+			if (sbskin != null && sbskin.Image != null)
+			{
+				// ChartCore.SkinImage: the skin stretched over each part of the bar
+				box.PE.ElementType = PaintElementType.Image;
+				box.PE.FillImage = sbskin.Image;
+				box.PE.ImageFitStyle = ImageFitStyle.StretchedFit;
+			}
 			box.Layer = this.Layer;
 			box.Path = this.Path;
 			scene.Add(box);

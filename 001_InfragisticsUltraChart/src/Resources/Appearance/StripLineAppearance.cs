@@ -7,6 +7,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	/// </summary>
 	public class StripLineAppearance : ChartAppearance
 	{
+		private bool visible = false;
 		private int interval = 2;
 		private PaintElement pe;
 
@@ -24,6 +25,15 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			this.pe = new PaintElement();
 			this.pe.Fill = Color.WhiteSmoke;
 			this.pe.Stroke = Color.Gainsboro;
+		}
+
+		/// <summary>
+		/// Gets or sets whether the strips are drawn.
+		/// </summary>
+		public bool Visible
+		{
+			get { return this.visible; }
+			set { this.visible = value; this.UpdateAll(false, true); }
 		}
 
 		/// <summary>

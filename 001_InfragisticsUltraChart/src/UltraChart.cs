@@ -498,12 +498,16 @@ namespace Infragistics.Win.UltraWinChart
 			SceneGraph scene = adornment.GetAdornmentSceneGraph();
 			scene.Clear();
 			Primitive p = adornment.highlightPrimitive;
-			this.showAdornment = p != null;
+			// a 3D item is not highlighted: the highlight would need the main renderer's projection
+			this.showAdornment = p != null && !this.core.Is3D;
 			this.showTooltip = false;
 			if (p != null)
 			{
-				adornment.FillSceneGraph(this.Tooltips, scene, p);
-				this.adornmentRenderer.RenderChart(scene, this.Width, this.Height);
+				if (this.showAdornment)
+				{
+					adornment.FillSceneGraph(this.Tooltips, scene, p);
+					this.adornmentRenderer.RenderChart(scene, this.Width, this.Height);
+				}
 
 				SceneGraph tooltip = new SceneGraph();
 				// PointOnMouseOver only highlights the item under the mouse.
@@ -544,10 +548,32 @@ namespace Infragistics.Win.UltraWinChart
 			return this.core.GetChartInfoFromPrimitive(p);
 		}
 
+		/// <summary>
+		/// The scene graph cannot hit-test 3D items: the adornment layer is given the item that the renderer finds.
+		/// True when that item changed.
+		/// </summary>
+		private bool Adorn3D(Point point, bool click)
+		{
+			TooltipDisplay display = this.Tooltips.Display;
+			if (!this.core.Is3D || display == TooltipDisplay.Never || (display == TooltipDisplay.MouseClick) != click && display != TooltipDisplay.MouseMove)
+			{
+				return false;
+			}
+			AdornmentLayer adornment = this.core.GetAdornmentLayer();
+			Primitive hit = this.renderer.PrimitiveAtPoint(point);
+			if (object.ReferenceEquals(hit, adornment.highlightPrimitive))
+			{
+				return false;
+			}
+			adornment.highlightPrimitive = hit;
+			adornment.mousePoint = point;
+			return true;
+		}
+
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
-			if (this.core.GetAdornmentLayer().OnMouseMove(e.X, e.Y))
+			if (this.core.GetAdornmentLayer().OnMouseMove(e.X, e.Y) || this.Adorn3D(e.Location, false))
 			{
 				this.UpdateAdornment(e.Location);
 			}
@@ -591,7 +617,7 @@ namespace Infragistics.Win.UltraWinChart
 		protected override void OnMouseClick(MouseEventArgs e)
 		{
 			base.OnMouseClick(e);
-			if (this.core.GetAdornmentLayer().OnMouseClick(e.X, e.Y))
+			if (this.core.GetAdornmentLayer().OnMouseClick(e.X, e.Y) || this.Adorn3D(e.Location, true))
 			{
 				this.UpdateAdornment(e.Location);
 			}

@@ -1537,15 +1537,15 @@ namespace Infragistics.UltraChart.Core
 					legendLayer.SetColorModel(colorModel);					
 				}
 				((ChartAppearance)colorApp).SetDirty(false);
-				if(colorApp.ModelStyle == ColorModels.SimpleColors)
-				{
-					sceneGraph.Add(Epoch.GetTypeOf(EpochType.WireframeOn));
-				}
-				else
-				{
-					sceneGraph.Add(Epoch.GetTypeOf(EpochType.WireframeOff));
-				}
-
+			}
+			// each new scene needs its wireframe epoch, not only the first after a change
+			if(colorApp.ModelStyle == ColorModels.SimpleColors)
+			{
+				sceneGraph.Add(Epoch.GetTypeOf(EpochType.WireframeOn));
+			}
+			else
+			{
+				sceneGraph.Add(Epoch.GetTypeOf(EpochType.WireframeOff));
 			}
 		}		
 

@@ -123,7 +123,7 @@ namespace Infragistics.UltraChart.Core
 											 (double)r2.Maximum
 										 };
 			int[] sorted = MiscFunctions.GetSortedOrderDouble(values);
-			NumericRuler temp = new NumericRuler(values[sorted[sorted.Length-1]],values[sorted[0]]);
+			NumericRuler temp = new NumericRuler(values[sorted[0]],values[sorted[sorted.Length-1]]);
 			return temp;
 		}
 		#endregion
@@ -441,8 +441,7 @@ namespace Infragistics.UltraChart.Core
         /// <returns></returns>
         private double logmapInverse (double d_i) 
         {
-            double d_j = (d_i == 0.0) ? 1.0f : Math.Log(Math.Abs(d_i),(double)LogBase);
-            return MapMinimum+(MapRange*( (d_j-Exponent_min)/Exponent_Range));
+            return Math.Pow(LogBase, Exponent_min + (d_i - MapMinimum) * Exponent_Range / MapRange);
 		}
 
         /// <summary>
@@ -539,7 +538,7 @@ namespace Infragistics.UltraChart.Core
         /// </summary>
         public void Reset()
         {
-            CurrentIndex = 0;
+            CurrentIndex = -1; // before the first value: MoveNext moves onto WindowMinimum
         }
 
         /// <summary>
@@ -658,7 +657,7 @@ namespace Infragistics.UltraChart.Core
         public int IndexOf(object obj)
         {
 			double d=double.Parse(obj.ToString());
-			return (int)Math.Round(d/m_WindowInterval);
+			return (int)Math.Round((d-m_WindowMinimum)/m_WindowInterval);
 		}
 
         /// <summary>

@@ -3,9 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Styles;
 using Xunit;
 
 namespace Infragistics.Tests
@@ -60,7 +62,7 @@ namespace Infragistics.Tests
 			List<string> values = new List<string>();
 			foreach (KeyValuePair<string, Box> box in Boxes(chart))
 			{
-				values.Add(box.Key + "=" + box.Value.Value);
+				values.Add(box.Key + "=" + Convert.ToString(box.Value.Value, CultureInfo.InvariantCulture));
 			}
 			return string.Join(" ", values.ToArray());
 		}
@@ -112,26 +114,51 @@ namespace Infragistics.Tests
 			Assert.Equal("0,2=20 1,2=15 2,1=30 2,2=25", Values(chart));
 		}
 
-		public static IEnumerable<object[]> Sources()
+		[Theory]
+		[InlineData("DataView", "0,0=2003 0,1=30 0,2=25 1,0=2002 1,1=40 1,2=15")]
+		[InlineData("DataSet", "0,0=7.5")]
+		[InlineData("Array", "0,0=1 0,1=2 1,0=3 1,1=4")]
+		[InlineData("List", "0,0=5 0,1=6.5 0,2=7")]
+		public void EachKindOfSourceIsCharted(string kind, string values)
 		{
-			DataView view = new DataView(Fruit(), "Apples > 15", "Apples", DataViewRowState.CurrentRows);
-			DataSet set = new DataSet();
-			set.Tables.Add(Fruit());
-			DataTable second = new DataTable("Second");
-			second.Columns.Add("Value", typeof(double));
-			second.Rows.Add(7.5);
-			set.Tables.Add(second);
-			yield return new object[] { view, null, "0,0=2003 0,1=30 0,2=25 1,0=2002 1,1=40 1,2=15" };
-			yield return new object[] { set, "Second", "0,0=7.5" };
-			yield return new object[] { new double[,] { { 1, 2 }, { 3, 4 } }, null, "0,0=1 0,1=2 1,0=3 1,1=4" };
-			yield return new object[] { new ArrayList(new object[] { 5, 6.5, 7 }), null, "0,0=5 0,1=6.5 0,2=7" };
+			object source = new ArrayList(new object[] { 5, 6.5, 7 });
+			string member = null;
+			if (kind == "DataView")
+			{
+				source = new DataView(Fruit(), "Apples > 15", "Apples", DataViewRowState.CurrentRows);
+			}
+			else if (kind == "DataSet")
+			{
+				DataSet set = new DataSet();
+				set.Tables.Add(Fruit());
+				set.Tables.Add("Second").Columns.Add("Value", typeof(double));
+				set.Tables["Second"].Rows.Add(7.5);
+				source = set;
+				member = "Second";
+			}
+			else if (kind == "Array")
+			{
+				source = new double[,] { { 1, 2 }, { 3, 4 } };
+			}
+			Assert.Equal(values, Values(Drawn(source, delegate(DataAppearance data) { data.DataMember = member; })));
 		}
 
 		[Theory]
-		[MemberData(nameof(Sources))]
-		public void EachKindOfSourceIsCharted(object source, string member, string values)
+		[InlineData(NullHandling.Zero, "0,0=10 0,1=20 1,0=0 1,1=15")]
+		[InlineData(NullHandling.DontPlot, "0,0=10 0,1=20 1,1=15")]
+		public void EmptyCellsArePlottedAsZeroOrLeftOut(NullHandling handling, string values)
 		{
-			Assert.Equal(values, Values(Drawn(source, delegate(DataAppearance data) { data.DataMember = member; })));
+			DataTable table = Fruit();
+			table.Rows[1]["Apples"] = DBNull.Value;
+			table.Rows.RemoveAt(2);
+			UltraChart chart = Drawn(table, delegate(DataAppearance data)
+			{
+				data.UseRowLabelsColumn = true;
+				data.RowLabelsColumn = 1;
+			});
+			chart.Column.NullHandling = handling;
+			chart.RenderChart();
+			Assert.Equal(values, Values(chart));
 		}
 
 		[Fact]

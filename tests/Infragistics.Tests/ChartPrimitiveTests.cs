@@ -101,16 +101,29 @@ namespace Infragistics.Tests
 		}
 
 		[Fact]
+		public void LinePointsAreFoundBeforeTheirLineAndTheLineAlongItsSegments()
+		{
+			UltraChart chart = Drawn(ChartType.LineChart, delegate(UltraChart c) { });
+			SceneGraph scene = chart.ChartCore.SceneGraph;
+			List<Polyline> lines = Find<Polyline>(chart, delegate(Polyline l) { return l.Layer == chart.ChartCore.GetChartLayer(); });
+			Assert.Equal(3, lines.Count);
+			foreach (Polyline line in lines)
+			{
+				Point a = line.points[0].point;
+				Point b = line.points[1].point;
+				Assert.Same(line.points[1], scene.GetPrimitiveFromPoint(new Point(b.X - 2, b.Y + 2)));
+				Assert.Same(line.points[1], scene.GetPrimitiveFromRowColumn(line.points[1].Row, 1));
+				Assert.Same(line, scene.GetPrimitiveFromPoint(new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2 + 3)));
+				Assert.Null(scene.GetPrimitiveFromPoint(new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2 + 10)));
+			}
+		}
+
+		[Fact]
 		public void EachShapeOfAHandBuiltSceneIsHitInsideItAndMissedOutside()
 		{
 			SceneGraph scene = new SceneGraph();
 			Line line = new Line(new Point(0, 10), new Point(100, 10));
 			line.PE.StrokeWidth = 4;		// tolerance 3 + 4 / 2
-			DataPoint peak = new DataPoint(new Point(250, 60));
-			peak.Caps = PCaps.HitTest;
-			peak.Row = 2;
-			peak.Column = 1;
-			Polyline polyline = new Polyline(new DataPoint[] { new DataPoint(new Point(200, 10)), null, peak, new DataPoint(new Point(300, 10)) });
 			Polygon polygon = new Polygon(new DataPoint[] { new DataPoint(new Point(0, 200)), new DataPoint(new Point(100, 200)), new DataPoint(new Point(50, 300)) });
 			Ellipse ellipse = new Ellipse(new Point(200, 250), 20);
 			Symbol symbol = new Symbol(new Point(300, 250), SymbolIcon.Square, SymbolIconSize.Medium);
@@ -122,7 +135,9 @@ namespace Infragistics.Tests
 			Box skin = new Box(new Rectangle(0, 350, 50, 50));
 			skin.Caps = PCaps.Skin;
 			skin.Row = skin.Column = 0;
-			foreach (Primitive p in new Primitive[] { line, polyline, polygon, ellipse, symbol, icons, text })
+			ellipse.Row = 2;
+			ellipse.Column = 1;
+			foreach (Primitive p in new Primitive[] { line, polygon, ellipse, symbol, icons, text })
 			{
 				p.Caps = PCaps.HitTest;
 				scene.Add(p);
@@ -131,9 +146,6 @@ namespace Infragistics.Tests
 
 			Assert.Same(line, scene.GetPrimitiveFromPoint(new Point(50, 15)));
 			Assert.Null(scene.GetPrimitiveFromPoint(new Point(50, 16)));
-			Assert.Same(peak, scene.GetPrimitiveFromPoint(new Point(251, 59)));
-			Assert.Same(polyline, scene.GetPrimitiveFromPoint(new Point(275, 35)));
-			Assert.Null(scene.GetPrimitiveFromPoint(new Point(250, 10)));
 			Assert.Same(polygon, scene.GetPrimitiveFromPoint(new Point(50, 250)));
 			Assert.Null(scene.GetPrimitiveFromPoint(new Point(10, 290)));
 			Assert.Same(ellipse, scene.GetPrimitiveFromPoint(new Point(214, 264)));
@@ -148,7 +160,7 @@ namespace Infragistics.Tests
 			Assert.Same(text, scene.GetPrimitiveFromPoint(new Point(bounds.Left + 1, bounds.Bottom - 1)));
 			Assert.Null(scene.GetPrimitiveFromPoint(new Point(bounds.Right + 2, 250)));
 			Assert.Null(scene.GetPrimitiveFromPoint(new Point(25, 375)));
-			Assert.Same(peak, scene.GetPrimitiveFromRowColumn(2, 1));
+			Assert.Same(ellipse, scene.GetPrimitiveFromRowColumn(2, 1));
 			Assert.Null(scene.GetPrimitiveFromRowColumn(0, 0));
 
 			// A selection primitive is hit before those drawn over it.
@@ -180,10 +192,10 @@ namespace Infragistics.Tests
 			{
 				texts.Add(t.GetTextString());
 			}
-			Assert.Contains("40.00", texts);
+			Assert.Contains(40.0.ToString("00.00"), texts);
 			Assert.Contains("[Apples]", texts);
 			Assert.Contains("[Pears]", texts);
-			Assert.Contains(texts, delegate(string s) { return Regex.IsMatch(s, @"^\d\d\.\d\d kg$"); });
+			Assert.Contains(texts, delegate(string s) { return Regex.IsMatch(s, @"^\d\d\D\d\d kg$"); });
 			Assert.DoesNotContain(texts, delegate(string s) { return s.Contains("<"); });
 		}
 	}

@@ -252,6 +252,7 @@ namespace Infragistics.UltraChart.Core.Layers {
                 return;
             }
             widthOrHeight = axisApp.Extent; //want this done immediately follwoing retrieval of the appearance objects   
+            lineVisible = axisApp.Visible;
             if (axisApp.Visible) {
                 addStyle(AxisStyle.AxisLineVisible);
             }
@@ -278,7 +279,9 @@ namespace Infragistics.UltraChart.Core.Layers {
             // labels: first axis
             labelStyle.Font = axisApp.Labels.Font;
             labelStyle.FontColor = axisApp.Labels.FontColor;
-            itemLabelFormat = axisApp.Labels.ItemFormatString;
+            if (axisNumber != AxisNumber.X2_Axis) { // X2 borrows the X appearance, not its format: it labels the second data set's items
+                itemLabelFormat = axisApp.Labels.ItemFormatString;
+            }
             seriesLabelFormat = axisApp.Labels.SeriesFormatString;
 
             seriesLabelStyle.Font = axisApp.Labels.Font;

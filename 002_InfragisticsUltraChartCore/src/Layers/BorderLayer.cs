@@ -119,6 +119,16 @@ namespace Infragistics.UltraChart.Core.Layers
 		#endregion
 
 
+		/// <summary>
+		/// The bounds inside the border: its thickness and the part of the rounded corners are left out.
+		/// </summary>
+		public override System.Drawing.Rectangle GetInnerBounds()
+		{
+			BorderAppearance ba = (BorderAppearance)GetAppearance();
+			int inset = ba == null ? 0 : ba.Thickness + ba.CornerRadius * 3 / 10;
+			return System.Drawing.Rectangle.Inflate( outerBounds, -inset, -inset );
+		}
+
 		public override void FillSceneGraph(SceneGraph scene)
 		{
 			base.FillSceneGraph( scene );

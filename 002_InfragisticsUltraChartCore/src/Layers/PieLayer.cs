@@ -289,7 +289,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                 if (showDataFilter)
                 {
-                    if (min <= dataVal && dataVal <= max)
+                    if (min <= othersCumulativeTotal && othersCumulativeTotal <= max)
                     {
                         scene.Add(b);
                     }

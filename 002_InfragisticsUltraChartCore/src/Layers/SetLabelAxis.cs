@@ -532,15 +532,15 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					eachnum += ( startnum - 1 ) * columnPE.SeriesSpacing + ( ednum - 1 ) * ((ColumnChart3DAppearance)columnPE).ColumnSpacing * startnum;
 					ODS = axisSpan / eachnum;
-					this.interItemSpacing = ((ColumnChart3DAppearance)columnPE).ColumnSpacing * (int)ODS;
-					this.interSeriesSpacing = columnPE.SeriesSpacing * (int)ODS;
+					this.interItemSpacing = ((ColumnChart3DAppearance)columnPE).ColumnSpacing; // in item widths, as setDataItemLinear counts them
+					this.interSeriesSpacing = columnPE.SeriesSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else if( barPE != null )
 				{
 					eachnum += ( startnum - 1 ) * barPE.SeriesSpacing + ( ednum - 1 ) * ((BarChart3DAppearance)barPE).BarSpacing * startnum;
 					ODS = axisSpan / eachnum;
-					this.interItemSpacing = ((BarChart3DAppearance)barPE).BarSpacing * (int)ODS;
-					this.interSeriesSpacing = barPE.SeriesSpacing * (int)ODS;
+					this.interItemSpacing = ((BarChart3DAppearance)barPE).BarSpacing; // in item widths, as setDataItemLinear counts them
+					this.interSeriesSpacing = barPE.SeriesSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else
 				{
@@ -1419,14 +1419,14 @@ namespace Infragistics.UltraChart.Core.Layers
 					eachnum += ( startnum - 1 ) * ((ColumnChart3DAppearance)columnPE).ColumnSpacing;
 					ODS = axisSpan / eachnum;
 					this.interItemSpacing = 0;
-					this.interSeriesSpacing = ((ColumnChart3DAppearance)columnPE).ColumnSpacing * (int)ODS;
+					this.interSeriesSpacing = ((ColumnChart3DAppearance)columnPE).ColumnSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else if( barPE != null )
 				{
 					eachnum += ( startnum - 1 ) * ((BarChart3DAppearance)barPE).BarSpacing;
 					ODS = axisSpan / eachnum;
 					this.interItemSpacing = 0;
-					this.interSeriesSpacing = ((BarChart3DAppearance)barPE).BarSpacing * (int)ODS;
+					this.interSeriesSpacing = ((BarChart3DAppearance)barPE).BarSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else
 				{

@@ -290,8 +290,10 @@ namespace Infragistics.UltraChart.Core.Layers
 			int column = key == "X" ? columnX : columnY;
 			if (d is IChartDataFilter)
 			{
-				column = ((IChartDataFilter)d).GetFilteredColumnNumber(column);
-				if (column == -1)
+				// as the layers: when either column is not shown, X and Y are the first two shown columns
+				IChartDataFilter filter = (IChartDataFilter)d;
+				column = filter.GetFilteredColumnNumber(column);
+				if (filter.GetFilteredColumnNumber(columnX) == -1 || filter.GetFilteredColumnNumber(columnY) == -1)
 				{
 					column = key == "X" ? 0 : 1;
 				}

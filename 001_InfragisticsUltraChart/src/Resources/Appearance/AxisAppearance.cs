@@ -60,6 +60,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			bool valueAxis = axis == AxisNumber.Y_Axis || axis == AxisNumber.Y2_Axis;
 			this.labels = new AxisLabelAppearance(component, valueAxis ? "<DATA_VALUE:00.##>" : "<ITEM_LABEL>");
+			if (axis == AxisNumber.X_Axis || axis == AxisNumber.X2_Axis)
+			{
+				// the horizontal axes write their labels downwards (DefaultConstants.D_AxisXLabelStyle)
+				this.labels.Orientation = TextOrientation.VerticalLeftFacing;
+			}
 			this.majorGridLines = new GridlinesAppearance(component, true, Color.Gainsboro);
 			this.minorGridLines = new GridlinesAppearance(component, false, Color.WhiteSmoke);
 			this.scrollScale = new ScrollScaleAppearance(component);

@@ -498,14 +498,15 @@ namespace Infragistics.Win.UltraWinChart
 			SceneGraph scene = adornment.GetAdornmentSceneGraph();
 			scene.Clear();
 			Primitive p = adornment.highlightPrimitive;
-			// a 3D item is not highlighted: the highlight would need the main renderer's projection
-			this.showAdornment = p != null && !this.core.Is3D;
+			// a 3D item is highlighted as the outline that the renderer drew it in (the projection is the renderer's)
+			PointF[] hull = p != null && this.core.Is3D ? this.renderer.GetHull(p) : null;
+			this.showAdornment = p != null && (!this.core.Is3D || hull != null);
 			this.showTooltip = false;
 			if (p != null)
 			{
 				if (this.showAdornment)
 				{
-					adornment.FillSceneGraph(this.Tooltips, scene, p);
+					adornment.FillSceneGraph(this.Tooltips, scene, hull != null ? Outline(hull) : p);
 					this.adornmentRenderer.RenderChart(scene, this.Width, this.Height);
 				}
 
@@ -524,6 +525,19 @@ namespace Infragistics.Win.UltraWinChart
 				}
 			}
 			this.Invalidate();
+		}
+
+		/// <summary>
+		/// A polygon through the points of a drawn outline.
+		/// </summary>
+		private static Polygon Outline(PointF[] hull)
+		{
+			DataPoint[] points = new DataPoint[hull.Length];
+			for (int i = 0; i < hull.Length; i++)
+			{
+				points[i] = new DataPoint(Point.Round(hull[i]));
+			}
+			return new Polygon(points);
 		}
 
 		#endregion Drawing

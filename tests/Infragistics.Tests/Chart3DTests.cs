@@ -200,6 +200,8 @@ namespace Infragistics.Tests
 			chart.DataItemOver += delegate(object sender, ChartDataEventArgs e) { over = e; };
 			chart.Move(PointOn(chart, q2));
 			Assert.NotNull(over);
+			// The hovered ribbon is highlighted by the outline the renderer drew it in.
+			Assert.Single(System.Linq.Enumerable.OfType<Polygon>(chart.ChartCore.GetAdornmentLayer().GetAdornmentSceneGraph()));
 			Assert.Equal(1, over.DataRow);
 			Assert.Equal(1, over.DataColumn);
 			Assert.Equal(40.0, over.DataValue);

@@ -538,6 +538,12 @@ namespace Infragistics.Tests
 				Rectangle plot = chart.ChartCore.GetGridLayer().GetInnerBounds();
 				Assert.Same(skin, chart.ChartCore.SkinImage);
 				Assert.Equal(Color.OrangeRed.ToArgb(), image.GetPixel(plot.Left + 40, plot.Bottom + 11).ToArgb());
+				// The skin layer glosses each column (marked PCaps.Skin) with a light copy of it, fading downwards.
+				Box column = Column(chart, 1, 0);
+				List<Box> gloss = Scene<Box>(chart, delegate(Box b) { return b.Layer is SkinLayer && b.rect == column.rect; });
+				Assert.Single(gloss);
+				Assert.Equal(GradientStyle.Vertical, gloss[0].PE.FillGradientStyle);
+				Assert.True(image.GetPixel(Center(column.rect).X, column.rect.Top + 3).GetBrightness() > column.fillColor.GetBrightness());
 			}
 			finally
 			{

@@ -414,17 +414,18 @@ namespace Infragistics.UltraChart.Core.Layers {
 				//Create a legend box
 				box								= new Box( rect );
 				box.PE.FillGradientStyle		= GradientStyle.Vertical;
-				box.PE.Fill						= minColor;
-				box.PE.FillStopColor			= maxColor;
+				// the 3D heat map's value axis goes up: its maximum is at the top
+				box.PE.Fill						= is3D ? maxColor : minColor;
+				box.PE.FillStopColor			= is3D ? minColor : maxColor;
 
                 Rectangle rectText				= new Rectangle( rect.Left, rect.Top + boundsBuffer, rect.Width, (int)szMin.Height );
-                minText = new Text(rectText, dataMin.ToString("#.00"), ls);
+                minText = new Text(rectText, (is3D ? dataMax : dataMin).ToString("#.00"), ls);
 
                 rectText = new Rectangle(rect.Left, rect.Top - boundsBuffer + rect.Height / 2, rect.Width, (int)szMin.Height);
                 middleText = new Text(rectText, middle.ToString("#.00"), ls);
 
                 rectText = new Rectangle(rect.Left, rect.Bottom - boundsBuffer - (int)szMin.Height, rect.Width, (int)szMin.Height);
-                maxText = new Text(rectText, dataMax.ToString("#.00"), ls);
+                maxText = new Text(rectText, (is3D ? dataMin : dataMax).ToString("#.00"), ls);
 			}
 			else
 			{

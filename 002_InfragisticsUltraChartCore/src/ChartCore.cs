@@ -902,7 +902,6 @@ namespace Infragistics.UltraChart.Core
 				}
 			}
 			sceneGraph.Clear();		
-			SetupColorModel();
 			
 			GraphicsContext gc = new GraphicsContext();
 			gc.SetRenderingMode(SmoothingMode.HighQuality);
@@ -912,6 +911,7 @@ namespace Infragistics.UltraChart.Core
 			sceneGraph.Add(gc);
 
 			borderLayer.FillSceneGraph(sceneGraph);
+			SetupColorModel(); // its wireframe epoch after the border, whose background stays filled
 			titleLayer.FillSceneGraph(sceneGraph);
 			// used for when title is docked on the top and scroll is enabled
 			TitleLayerBounds = titleLayer.GetInnerBounds();
@@ -1088,6 +1088,7 @@ namespace Infragistics.UltraChart.Core
 				this.gridLayer.mOffsetLabelsX = false;
 				this.gridLayer.mOffsetLabelsY = false;
 
+				int width = this.componentWidth, height = this.componentHeight;
 				this.newWidth = this.componentWidth;
 				this.newHeight = this.componentHeight;
 
@@ -1144,6 +1145,9 @@ namespace Infragistics.UltraChart.Core
 				{
 					this.skinLayer.FillSceneGraph(this.ScrollScene);
 				}
+				// back to the control's size (and unscrolled labels) for the next DrawChart
+				this.gridLayer.mOffsetLabelsX = this.gridLayer.mOffsetLabelsY = false;
+				this.SetSize(width, height);
 	
 			}
 		}

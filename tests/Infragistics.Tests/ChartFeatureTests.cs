@@ -182,6 +182,7 @@ namespace Infragistics.Tests
 			IAdvanceAxis y = (IAdvanceAxis)chart.ChartCore.GetChartLayer().Grid["Y"];
 			Assert.Equal(plot.Bottom - plot.Height / 2.0, y.Map(10.0), 6);
 			Assert.InRange(Column(chart, 1, 0).rect.Top, plot.Bottom - plot.Height * Math.Log10(40) / 2 - 1, plot.Bottom - plot.Height * Math.Log10(40) / 2 + 1);
+			Assert.Equal(plot.Bottom, Column(chart, 1, 0).rect.Bottom);
 		}
 
 		[Fact]
@@ -385,12 +386,13 @@ namespace Infragistics.Tests
 		[Fact]
 		public void SimpleColorsDrawsOnlyTheOutlinesEachTimeTheChartIsDrawn()
 		{
-			MouseChart chart = Chart(ChartType.ColumnChart, delegate(UltraChart c) { c.ColorModel.ModelStyle = ColorModels.SimpleColors; });
+			MouseChart chart = Chart(ChartType.ColumnChart, delegate(UltraChart c) { c.ColorModel.ModelStyle = ColorModels.SimpleColors; c.BackColor = Color.Khaki; });
 			chart.Size = new Size(501, 350);
 			Bitmap image = (Bitmap)chart.RenderChart();
 			Box box = Column(chart, 1, 0);
 			Assert.False(box.fillColor.IsEmpty);
 			Assert.NotEqual(box.fillColor.ToArgb(), image.GetPixel(Center(box.rect).X, Center(box.rect).Y).ToArgb());
+			Assert.Equal(Color.Khaki.ToArgb(), image.GetPixel(5, 175).ToArgb());
 		}
 
 		#endregion Job 20: colour models
@@ -590,6 +592,9 @@ namespace Infragistics.Tests
 			Assert.Equal(core.ScrollGridLayerBounds.Bottom, columns[0].rect.Bottom);
 			// The scrolled plot grows by the chart's size in each scrolled direction.
 			Assert.Equal(new Size(plot.Width + 500 * (wide - 1), plot.Height + 350 * (high - 1)), core.ScrollGridLayerBounds.Size);
+			core.Dirty = true;
+			core.DrawChart();
+			Assert.Equal(plot, core.GetGridLayer().GetInnerBounds());
 		}
 
 		#endregion Job 26: web scenes

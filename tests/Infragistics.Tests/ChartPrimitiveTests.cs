@@ -182,7 +182,7 @@ namespace Infragistics.Tests
 				ChartTextAppearance q2Apples = new ChartTextAppearance(c);
 				q2Apples.Row = 1;
 				q2Apples.Column = 0;
-				q2Apples.ItemFormatString = "<DATA_VALUE:00.00>";
+				q2Apples.ItemFormatString = "<DATA_VALUE:00.00> <SERIES_LABEL>/<ITEM_LABEL>";
 				c.Column.ChartText.Add(q2Apples);
 				c.AxisX.Labels.ItemFormatString = "[<ITEM_LABEL>]";
 				c.AxisY.Labels.ItemFormatString = "<DATA_VALUE:00.00> kg";
@@ -192,7 +192,7 @@ namespace Infragistics.Tests
 			{
 				texts.Add(t.GetTextString());
 			}
-			Assert.Contains(40.0.ToString("00.00"), texts);
+			Assert.Contains(40.0.ToString("00.00") + " Q2/Apples", texts);
 			Assert.Contains("[Apples]", texts);
 			Assert.Contains("[Pears]", texts);
 			Assert.Contains(texts, delegate(string s) { return Regex.IsMatch(s, @"^\d\d\D\d\d kg$"); });

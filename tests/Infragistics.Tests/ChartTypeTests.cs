@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Xunit;
 
@@ -210,12 +211,19 @@ namespace Infragistics.Tests
 			Assert.Equal(centre.X, q2[0].point.X);
 			Assert.True(q2[0].point.Y < centre.Y);
 			Assert.True(HasText(chart, "Pears"));
+			// the value axis labels the first spoke from the data minimum to the maximum
+			Assert.True(HasText(chart, "10") && HasText(chart, "40"));
 		}
 
 		[Fact]
 		public void BubbleChartPlacesABubbleARowSizedByItsRadiusColumn()
 		{
-			UltraChart chart = Draw(ChartType.BubbleChart, Points(), c => { c.Bubble.ColumnX = 1; c.Bubble.ColumnY = 2; c.Bubble.ColumnZ = 3; });
+			UltraChart chart = Draw(ChartType.BubbleChart, Points(), c =>
+			{
+				c.Bubble.ColumnX = 1; c.Bubble.ColumnY = 2; c.Bubble.ColumnZ = 3;
+				c.Bubble.ChartText.Add(new ChartTextAppearance(c) { Row = 3, ItemFormatString = "<DATA_VALUE_X>,<DATA_VALUE_Y>" });
+				c.Bubble.ChartText.Add(new ChartTextAppearance(c) { Row = 1, ItemFormatString = "r<DATA_VALUE_RADIUS>" });
+			});
 			List<Ellipse> bubbles = Scene<Ellipse>(chart);
 			Assert.Equal(5, bubbles.Count);
 			bubbles.Sort((a, b) => a.Row.CompareTo(b.Row));
@@ -224,6 +232,7 @@ namespace Infragistics.Tests
 			Assert.True(bubbles[3].center.Y < bubbles[4].center.Y && bubbles[4].center.Y < bubbles[1].center.Y);
 			Assert.True(bubbles[0].radius < bubbles[2].radius && bubbles[2].radius < bubbles[4].radius && bubbles[4].radius < bubbles[3].radius);
 			Assert.Equal(new object[] { 5.0, 50.0, 8.0 }, (object[])bubbles[3].Value);
+			Assert.True(HasText(chart, "5,50") && HasText(chart, "r5"));
 		}
 
 		[Fact]
@@ -297,6 +306,7 @@ namespace Infragistics.Tests
 			// equal values, equal colours; the lowest and highest differ
 			Assert.Equal(q1Apples.fillColor, cells.Find(b => b.Row == 2 && b.Column == 1).fillColor);
 			Assert.NotEqual(q1Apples.fillColor, q2Apples.fillColor);
+			Assert.StartsWith("Heat Map Chart:", chart.ChartCore.GetChartLayer().GetDataInvalidMessage());
 		}
 
 		[Fact]

@@ -243,6 +243,8 @@ namespace Infragistics.UltraChart.Core.Layers
         {
             string format = chartTextAppearance.ItemFormatString;
             ChartCore.Environment[DefaultConstants.ENV_DATA_VALUE] = ((object[])b1.Value)[1];
+            ChartCore.Environment[DefaultConstants.ENV_ITEM_LABEL] = data.GetColumnLabel(b1.Column);
+            ChartCore.Environment[DefaultConstants.ENV_SERIES_LABEL] = data.GetRowLabel(b1.Row);
             string text = LabelFormatter.replaceKeywords(format);
             SizeF size = Platform.GetStringSizePixels(text, chartTextAppearance.ChartTextFont);
 

@@ -216,7 +216,7 @@ namespace Infragistics.UltraChart.Core.Layers
                     
                     //if axis zero in included then start at zero
 
-					int x0 = Math.Max( (int)Math.Round( xAxis.Map( 0 ) ), 
+					int x0 = Math.Max( (int)Math.Round( xAxis.RulerType == NumericAxisType.Logarithmic ? xAxis.MapMinimum : xAxis.Map( 0 ) ), 
 						this.outerBounds.Left );
 
                     int x1 = (int)Math.Round(xAxis.Map( yData ));
@@ -618,6 +618,8 @@ namespace Infragistics.UltraChart.Core.Layers
 					
             //convert the formatting string to actual strings
             ChartCore.Environment[DefaultConstants.ENV_DATA_VALUE] = b1.Value;
+            ChartCore.Environment[DefaultConstants.ENV_ITEM_LABEL] = data.GetColumnLabel(b1.Column);
+            ChartCore.Environment[DefaultConstants.ENV_SERIES_LABEL] = data.GetRowLabel(b1.Row);
 
             string labelInformation = LabelFormatter.replaceKeywords(formatString);
             System.Drawing.SizeF textSize = Platform.GetStringSizePixels( labelInformation, chartTextAppearance.ChartTextFont);

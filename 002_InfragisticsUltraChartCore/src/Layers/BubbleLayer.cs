@@ -118,7 +118,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			int maxRadius = Math.Max(Math.Min(outerBounds.Width, outerBounds.Height) / 10, 2);
 			int minRadius = Math.Max(maxRadius / 5, 1);
 			int rowCount = data.GetRowCount();
-			ChartTextAppearance nextChartText = this.unmatchableChartTextAppearance;
+			labelQueue = GetSortedChartTextQueue(appearance.ChartText);
+			ChartTextAppearance nextChartText = GetNextChartText(labelQueue);
 			InitSortedBubbles(rowCount, ChartSortType.SortDescending);
 
 			for (int row = 0; row < rowCount; row++)

@@ -385,7 +385,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				// if the minArea > 0.0....i need the bottom of the picture be that minArea
 				// in the Log Scale transit this value to the bottom of the inner rectangle with same value 
 				// if not - the log function never can return 0, but say something like a 0.000001
-				minValue		= minArea > 0.0 ? minArea : 0.1;
+				minValue		= (double)yAxis.MapInverse(yAxis.MapMinimum);
 			}
 			
 			double value;
@@ -499,6 +499,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			int y					= 0;
 			string formatString		= chartTextAppearance.ItemFormatString;
 			ChartCore.Environment[DefaultConstants.ENV_DATA_VALUE] = b1.Value;
+			ChartCore.Environment[DefaultConstants.ENV_ITEM_LABEL] = data.GetColumnLabel(b1.Column);
+			ChartCore.Environment[DefaultConstants.ENV_SERIES_LABEL] = data.GetRowLabel(b1.Row);
 			string s				= LabelFormatter.replaceKeywords(formatString);
 			
 			// Platform methods can be very computionally expensive. Try to throttle calls

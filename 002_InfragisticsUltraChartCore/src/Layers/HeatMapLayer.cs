@@ -25,7 +25,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 		public override string GetDataInvalidMessage()
 		{
-			return SR.GetString("SR_4");
+			return SR.GetString("SR_HeatMap");
 		}
 
 		public override void FillSceneGraph(SceneGraph scene)

@@ -62,7 +62,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			AxisAppearance yAxisAppearance = (AxisAppearance)component.GetChartAppearance(ChartAppearanceTypes.Axis_Y);
 
 			NumericAxis axMain = 
-				new NumericAxis(component,this.Core, AxisNumber.Axis_X, LinearAxisType.NumericData);
+				new NumericAxis(component,this.Core, AxisNumber.Y_Axis, LinearAxisType.NumericData);
 			axMain.SetData(data);
 			axMain.Path = "Border.Title.Grid.Y";
 			int Offset = 15;
@@ -119,7 +119,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				axMain.dataMin = minimum;
 
 				//setup radial axis
-				axMain.addStyle(AxisStyle.OrientationVertical);
+				axMain.addStyle(AxisStyle.OrientationVertical | AxisStyle.MathStyleLinear);
 				if (i!=0)
 				{
 					axMain.setStyle(AxisStyle.MajorLabelVisible);

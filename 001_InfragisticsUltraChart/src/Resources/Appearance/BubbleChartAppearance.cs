@@ -8,17 +8,29 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		private int columnX = 0;
 		private int columnY = 1;
 		private int columnZ = 2;
+		private ChartTextCollection chartText;
 
 		/// <summary>
 		/// A constructor
 		/// </summary>
-		public BubbleChartAppearance() {}
+		public BubbleChartAppearance() : this(null) {}
 
 		/// <summary>
 		/// A constructor accepting a component object.
 		/// </summary>
 		/// <param name="component">An instance of a management component</param>
-		public BubbleChartAppearance(IChartComponent component) : base(component) {}
+		public BubbleChartAppearance(IChartComponent component) : base(component)
+		{
+			this.chartText = new ChartTextCollection(this);
+		}
+
+		/// <summary>
+		/// Gets the texts shown on the bubbles.
+		/// </summary>
+		public ChartTextCollection ChartText
+		{
+			get { return this.chartText; }
+		}
 
 		/// <summary>
 		/// Gets or sets the data column of the X values.

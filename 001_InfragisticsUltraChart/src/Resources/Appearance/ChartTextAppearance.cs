@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 
 namespace Infragistics.UltraChart.Resources.Appearance
@@ -5,7 +6,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	/// <summary>
 	/// A text shown on the data item of a given row and column of a chart.
 	/// </summary>
-	public class ChartTextAppearance : ChartAppearance
+	public class ChartTextAppearance : ChartAppearance, IComparable
 	{
 		#region Members
 
@@ -137,5 +138,18 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 
 		#endregion Properties
+
+		/// <summary>
+		/// Orders texts by row, then column, the hidden ones last (a layer's queue stops at the first hidden one).
+		/// </summary>
+		public int CompareTo(object obj)
+		{
+			ChartTextAppearance other = (ChartTextAppearance)obj;
+			if (this.visible != other.visible)
+			{
+				return this.visible ? -1 : 1;
+			}
+			return this.row != other.row ? this.row.CompareTo(other.row) : this.column.CompareTo(other.column);
+		}
 	}
 }

@@ -9,7 +9,6 @@ namespace Infragistics.UltraChart.Shared.Styles
 		Y_Axis,
 		Z_Axis,
 		X2_Axis,
-		Y2_Axis,
-		Axis_X = X_Axis
+		Y2_Axis
 	}
 }

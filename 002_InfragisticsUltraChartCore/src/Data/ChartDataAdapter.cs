@@ -236,7 +236,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public double GetDataMin()
 		{
-			return Extreme(-1, false);
+			return Extreme(this, -1, false, false);
 		}
 
 		/// <summary>
@@ -244,7 +244,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public double GetDataMax()
 		{
-			return Extreme(-1, true);
+			return Extreme(this, -1, true, false);
 		}
 
 		/// <summary>
@@ -252,7 +252,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public double GetDataMinColumn(int column)
 		{
-			return Extreme(column, false);
+			return Extreme(this, column, false, false);
 		}
 
 		/// <summary>
@@ -260,23 +260,22 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public double GetDataMaxColumn(int column)
 		{
-			return Extreme(column, true);
+			return Extreme(this, column, true, false);
 		}
 
-		// The extreme numeric value of a column, or of all columns for -1.
-		private double Extreme(int column, bool max)
+		// The extreme numeric value of a column of the data, or of all columns for -1; found: 0 already counts as a value.
+		internal static double Extreme(IChartData data, int column, bool max, bool found)
 		{
-			bool found = false;
 			double result = 0.0;
-			for (int c = 0; c < GetColumnCount(); c++)
+			for (int c = 0; c < data.GetColumnCount(); c++)
 			{
 				if (column >= 0 && c != column)
 					continue;
-				for (int r = 0; r < GetRowCount(); r++)
+				for (int r = 0; r < data.GetRowCount(); r++)
 				{
-					if (!IsNumber(values[r, c]))
+					if (!IsNumber(data.GetObjectValue(r, c)))
 						continue;
-					double value = GetValue(r, c);
+					double value = data.GetValue(r, c);
 					if (!double.IsNaN(value) && (!found || (max ? value > result : value < result)))
 					{
 						result = value;

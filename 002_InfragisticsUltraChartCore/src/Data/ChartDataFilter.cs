@@ -294,7 +294,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public double GetDataMin()
 		{
-			return Extreme(-1, false);
+			return ChartDataAdapter.Extreme(this, -1, false, zeroAlignment);
 		}
 
 		/// <summary>
@@ -302,7 +302,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public double GetDataMax()
 		{
-			return Extreme(-1, true);
+			return ChartDataAdapter.Extreme(this, -1, true, zeroAlignment);
 		}
 
 		/// <summary>
@@ -310,7 +310,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public double GetDataMinColumn(int column)
 		{
-			return Extreme(column, false);
+			return ChartDataAdapter.Extreme(this, column, false, zeroAlignment);
 		}
 
 		/// <summary>
@@ -318,31 +318,7 @@ namespace Infragistics.UltraChart.Data
 		/// </summary>
 		public double GetDataMaxColumn(int column)
 		{
-			return Extreme(column, true);
-		}
-
-		// The extreme of the non-empty numeric cells of a column, or of all columns for -1; 0 if there is none.
-		private double Extreme(int column, bool max)
-		{
-			bool found = zeroAlignment;
-			double result = 0.0;
-			for (int c = 0; c < GetColumnCount(); c++)
-			{
-				if (column >= 0 && c != column)
-					continue;
-				for (int r = 0; r < GetRowCount(); r++)
-				{
-					if (!ChartDataAdapter.IsNumber(GetObjectValue(r, c)))
-						continue;
-					double value = GetValue(r, c);
-					if (!double.IsNaN(value) && (!found || (max ? value > result : value < result)))
-					{
-						result = value;
-						found = true;
-					}
-				}
-			}
-			return result;
+			return ChartDataAdapter.Extreme(this, column, true, zeroAlignment);
 		}
 	}
 }

@@ -14,10 +14,6 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// </summary>
 		public Vector3D volume = new Vector3D(100, 100, 100);
 
-		public ChartLayer3D()
-		{
-		}
-
 		public ChartLayer3D(IChartComponent component, ChartCore core) : base(component, core)
 		{
 		}

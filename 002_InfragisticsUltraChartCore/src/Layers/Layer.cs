@@ -40,7 +40,6 @@ namespace Infragistics.UltraChart.Core.Layers
 		public ChartCore Core
 		{
 			get { return core; }
-			set { core = value; }
 		}
 
 		/// <summary>

@@ -19,14 +19,6 @@ namespace Infragistics.Win.UltraWinEditors
 		}
 
 		/// <summary>
-		/// Constructor
-		/// </summary>
-		/// <param name="key">The key of the button.</param>
-		public StateEditorButton(string key) : base(key)
-		{
-		}
-
-		/// <summary>
 		/// The check state of the button.
 		/// </summary>
 		[DefaultValue(CheckState.Unchecked)]

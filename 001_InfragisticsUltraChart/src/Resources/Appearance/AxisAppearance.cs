@@ -46,12 +46,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public AxisAppearance() : this(null, AxisNumber.X_Axis) {}
 
 		/// <summary>
-		/// A constructor accepting a component object; the labels show item labels.
-		/// </summary>
-		/// <param name="component">An instance of a management component</param>
-		public AxisAppearance(IChartComponent component) : this(component, AxisNumber.X_Axis) {}
-
-		/// <summary>
 		/// A constructor accepting a component object and the axis: the Y axes label data values, the others item labels.
 		/// </summary>
 		/// <param name="component">An instance of a management component</param>

@@ -36,7 +36,6 @@ namespace Infragistics.UltraChart.Shared.Styles
 		ChartWithPie = 28,
 
 		ColumnChart = Column,
-		StandardColumnChart = Column,
 		Bar = BarChart3D,
 		AreaChart = Area,
 		LineChart = Line,
@@ -53,7 +52,6 @@ namespace Infragistics.UltraChart.Shared.Styles
 		HybridChart = ColumnLineChart,
 		HybridStacked = ScatterLineChart,
 		ColumnChart3D = Column3D,
-		StandardColumnChart3D = Column3D,
 		Area3D = AreaChart3D,
 		Line3D = LineChart3D,
 		Pie3DChart = Pie3D,

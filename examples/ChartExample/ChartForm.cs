@@ -26,6 +26,7 @@ namespace ChartExample
 			this.chart.Data.DataSource = CreateData();
 			this.chart.Data.UseRowLabelsColumn = true;
 			this.chart.Data.RowLabelsColumn = 0;
+			this.chart.Data.ZeroAligned = true;
 			this.chart.DataBind();
 			this.Controls.Add(this.chart);
 		}

@@ -170,6 +170,8 @@ namespace Infragistics.Tests
 			float[] q2 = YRange(Shape(stacks, 1, 1));
 			Assert.Equal(q1[1], q2[0], 2);
 			Assert.Equal((q1[1] - q1[0]) * 30 / 20, q2[1] - q2[0], 2);
+			// 3D bars write their value labels downwards, side by side
+			Assert.Contains(System.Linq.Enumerable.Cast<object>(Bound(ChartType.BarChart3D).ChartCore.SceneGraph), p => p is Text3D && ((Text3D)p).GetTextString() == "40.00" && ((Text3D)p).labelStyle.Orientation == TextOrientation.VerticalLeftFacing);
 
 			// Q2 Apples, the highest box, is drawn and a click on it raises its row, column and value.
 			ChartDataEventArgs clicked = ClickOn(chart, Shape(boxes, 1, 0));

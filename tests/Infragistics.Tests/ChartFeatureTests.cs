@@ -210,6 +210,7 @@ namespace Infragistics.Tests
 			List<Box> strips = Scene<Box>(chart, delegate(Box b) { return b.PE.Fill == Color.LightBlue; });
 			Assert.Single(strips);
 			Assert.True(strips[0].rect.Contains(Center(Column(chart, 1, 1).rect)));
+			Assert.Equal(2, Scene<Box>(Chart(ChartType.ColumnChart, delegate(UltraChart c) { c.AxisX.StripLines.Visible = true; c.AxisX.StripLines.Interval = 1; c.AxisX.StripLines.PE.Fill = Color.LightBlue; }), delegate(Box b) { return b.PE.Fill == Color.LightBlue; }).Count);
 
 			// The scroll bar lies below the axis with its thumb half its length; the labels move below it.
 			List<Box> bar = Scene<Box>(chart, delegate(Box b) { return b.Layer is Axis && b.rect.Top == plot.Bottom; });
@@ -458,6 +459,13 @@ namespace Infragistics.Tests
 			}
 			column3D.Move(Point.Round(new PointF(hull.X + hull.Width / 2, hull.Y + hull.Height / 2)));
 			Assert.True(count(column3D.Paint(), Color.LightYellow) > 20);
+
+			// A pie's ITEM_LABEL is the slice's row label, as in the pie's own labels.
+			MouseChart pie = Chart(ChartType.PieChart, delegate(UltraChart c) { c.Tooltips.Display = TooltipDisplay.MouseMove; c.Tooltips.FormatString = "<ITEM_LABEL>"; });
+			Wedge q2 = Scene<Wedge>(pie, delegate(Wedge w) { return w.Row == 1; })[0];
+			double mid = (q2.startAngle + q2.angleSweep / 2) * Math.PI / 180;
+			pie.Move(new Point(q2.Center.X + (int)(Math.Cos(mid) * q2.Radius / 2), q2.Center.Y + (int)(Math.Sin(mid) * q2.Radius / 2)));
+			Assert.Equal("Q2", pie.ChartCore.GetAdornmentLayer().tooltiptext);
 		}
 
 		[Fact]

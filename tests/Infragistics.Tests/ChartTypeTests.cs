@@ -245,6 +245,8 @@ namespace Infragistics.Tests
 			Assert.Null(set.font);
 			Assert.Equal(new object[] { 5.0, 50.0 }, (object[])set.points[3].Value);
 			Assert.True(set.points[0].point.X < set.points[1].point.X && set.points[3].point.Y < set.points[1].point.Y);
+			// ColumnX and ColumnY count the row labels column too
+			Assert.True(Draw(ChartType.ScatterChart, Points(), c => { c.Scatter.ColumnX = 2; c.Scatter.ColumnY = 3; }).IsDataValid);
 
 			chart = Draw(ChartType.ScatterChart, Points(), c => { xy(c); c.Scatter.Icon = SymbolIcon.Character; c.Scatter.ConnectWithLines = true; });
 			set = Scene<PointSet>(chart)[0];

@@ -398,7 +398,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 ChartCore.Environment[DefaultConstants.ENV_SERIES_LABEL] = eventArgs.RowLabel;
 
                 DataAppearance dataAppearance = (DataAppearance)component.GetChartAppearance(ChartAppearanceTypes.Data);
-                if (dataAppearance.SwapRowsAndColumns)
+                if (dataAppearance.SwapRowsAndColumns || Core.GetChartLayer() is PieLayer || Core.GetChartLayer() is Pie3DLayer)
                 {
                     ChartCore.Environment[DefaultConstants.ENV_ITEM_LABEL] = eventArgs.RowLabel;
                     ChartCore.Environment[DefaultConstants.ENV_SERIES_LABEL] = eventArgs.ColumnLabel;

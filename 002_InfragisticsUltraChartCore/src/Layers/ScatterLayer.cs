@@ -100,12 +100,23 @@ namespace Infragistics.UltraChart.Core.Layers
 			}
 			// Use the IsColumnNumeric function on the numeric columns.
 			ScatterChartAppearance sca = (ScatterChartAppearance) GetAppearance();
-			if( sca.ColumnX > ( dataColumnCount - 1 ) || sca.ColumnY > ( dataColumnCount - 1 ) )
+			int columnX = sca.ColumnX, columnY = sca.ColumnY;
+			if( data is IChartDataFilter )
+			{
+				columnX = ( (IChartDataFilter) data ).GetFilteredColumnNumber( sca.ColumnX );
+				columnY = ( (IChartDataFilter) data ).GetFilteredColumnNumber( sca.ColumnY );
+				if( columnX == -1 || columnY == -1 )
+				{
+					columnX = 0;
+					columnY = 1;
+				}
+			}
+			if( columnX > ( dataColumnCount - 1 ) || columnY > ( dataColumnCount - 1 ) )
 			{
 				dataIsValid = false;
 				return;
 			}
-			if( data.IsColumnNumeric( 0, sca.ColumnX ) && data.IsColumnNumeric( 0, sca.ColumnY ) )
+			if( data.IsColumnNumeric( 0, columnX ) && data.IsColumnNumeric( 0, columnY ) )
 				 dataIsValid = true;
 			else
 				dataIsValid = false;

@@ -255,7 +255,7 @@ namespace Infragistics.UltraChart.Core.Layers
             Vector3D dir = vv.normalize();
 
             // item length 
-            if ( this.Core.ChartType == ChartType.Bar || this.Core.ChartType == ChartType.BarLine )
+            if ( this.Core.ChartType == ChartType.BarChart3D || this.Core.ChartType == ChartType.StackBar3D )
             {
                 this.barWidth = Axis.setDataItemWidth( this.data.GetColumnCount(), this.data.GetColumnCount(), 0, 0, dist);	
             }
@@ -277,7 +277,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 }
                 else if ( this.axisNumber == AxisNumber.Y_Axis && this.axisType == SetLabelAxisType.ContinuousData )
                 {
-                    if ( this.Core.ChartType == ChartType.Bar || this.Core.ChartType == ChartType.BarLine )
+                    if ( this.Core.ChartType == ChartType.BarChart3D || this.Core.ChartType == ChartType.StackBar3D )
                     {
                         distArg = Axis.setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);
                     }
@@ -292,7 +292,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 }
                 else if ( this.axisNumber == AxisNumber.Y_Axis )
                 {
-                    if ( this.Core.ChartType == ChartType.Bar || this.Core.ChartType == ChartType.BarLine )
+                    if ( this.Core.ChartType == ChartType.BarChart3D || this.Core.ChartType == ChartType.StackBar3D )
                     {
                         distArg = Axis.setDataItemLinear( this.ItemCount, this.ItemCount, 0, 0, dist, i);	    	
                     }
@@ -305,7 +305,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 {
                     // Not direct implementation of chart
                     //
-                    if ( this.Core.ChartType != ChartType.Bar && this.Core.ChartType != ChartType.BarLine )
+                    if ( this.Core.ChartType != ChartType.BarChart3D && this.Core.ChartType != ChartType.StackBar3D )
                     {
                         position.z += (float)this.barLength/2;
                     }
@@ -313,7 +313,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                 if ( this.axisNumber == AxisNumber.Y_Axis )
                 {
-                    if ( this.Core.ChartType == ChartType.Bar || this.Core.ChartType == ChartType.BarLine )
+                    if ( this.Core.ChartType == ChartType.BarChart3D || this.Core.ChartType == ChartType.StackBar3D )
                     {
                         position.y += (float)this.barWidth/2;   
                     }

@@ -579,6 +579,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					if( this.axisType == SetLabelAxisType.GroupByCategory && nextDist == 0 )
 					{
 						leftRight = !leftRight;
+						nextDist = nextDistOr2;
 						if( leftRight || this.axisType == SetLabelAxisType.GroupBySeries )
 						{
 							int stripHeight = span_2 - span_1 - 2;
@@ -627,7 +628,6 @@ namespace Infragistics.UltraChart.Core.Layers
 									box.Path = this.Path;
 									scene.Add(box);
 								}
-								nextDist = nextDistOr2;
 							}
 						}
 					}

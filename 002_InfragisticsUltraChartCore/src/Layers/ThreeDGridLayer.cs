@@ -37,7 +37,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// <summary>
 		/// ContinuousData axes label the middle of the cells of the columns, bars and rows; the line, area and
 		/// heat map layers put their columns on the grid points, which the GroupBySeries axes label.
-		/// The stacked bars' Y axis is a GroupBySeries one moved in by half a cell (see PlaceAxis).
+		/// The stacked bars' Y axis is a GroupBySeries one moved in by half a cell (SetAxis3D's bar branch).
 		/// </summary>
 		protected override void CreateAxes()
 		{
@@ -88,12 +88,6 @@ namespace Infragistics.UltraChart.Core.Layers
 				axis.spanPlane2 = new Vector3D(0, 0, -1);
 				axis.spanEnd2 = v.z;
 				docking = AxisStyle.DockingStyleLeft;
-				if (chartType == ChartType.StackBar3D && axis.ChartData != null)
-				{
-					float half = v.y / Math.Max(1, axis.ChartData.GetColumnCount()) / 2;
-					axis.startPoint.y += half;
-					axis.endPoint.y -= half;
-				}
 			}
 			else
 			{
@@ -105,7 +99,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				axis.spacer = new Vector3D(LabelGap, 0, 0);
 				docking = AxisStyle.DockingStyleRight;
 			}
-			axis.setStyle(AxisStyle.OrientationHorizontal | AxisStyle.AxisLineVisible | docking);
+			// the bars' value labels run downwards, side by side
+			axis.setStyle((key == "X" && IsBar() ? AxisStyle.OrientationVertical : AxisStyle.OrientationHorizontal) | AxisStyle.AxisLineVisible | docking);
 			axis.ShowScrollbar = true;
 			ConfigureRange(axis, (AxisAppearance)axis.GetAppearance());
 		}

@@ -254,7 +254,7 @@ namespace Infragistics.UltraChart.Core.Layers // ChartCore\Layers
 
 				
 				DataAppearance data = (DataAppearance) component.GetChartAppearance( Resources.Appearance.ChartAppearanceTypes.Data );
-				if ( data.SwapRowsAndColumns )
+				if ( data.SwapRowsAndColumns || this.Core.GetChartLayer() is PieLayer || this.Core.GetChartLayer() is Pie3DLayer )
 				{
 					ChartCore.Environment[DefaultConstants.ENV_ITEM_LABEL] = eventArgs.RowLabel;
 					ChartCore.Environment[DefaultConstants.ENV_SERIES_LABEL] = eventArgs.ColumnLabel;

@@ -32,11 +32,9 @@ namespace Infragistics.UltraChart.Shared.Styles
 		StackColumn3D = 24,
 		StepAreaChart = 25,
 		StackAreaChart = 26,
-		BarLine = 27,
 		ChartWithPie = 28,
 
 		ColumnChart = Column,
-		Bar = BarChart3D,
 		AreaChart = Area,
 		LineChart = Line,
 		HeatMapChart = HeatMap,

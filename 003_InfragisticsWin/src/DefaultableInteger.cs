@@ -1,9 +1,14 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+
 namespace Infragistics.Win
 {
 	/// <summary>
 	/// An integer setting that can also be left at its default, which the owner resolves.
 	/// A new (zeroed) value is the default.
 	/// </summary>
+	[ TypeConverter( typeof( DefaultableInteger.Converter ) ) ]
 	public struct DefaultableInteger
 	{
 		private int value;
@@ -98,6 +103,29 @@ namespace Infragistics.Win
 		public override string ToString( )
 		{
 			return this.isSet ? this.value.ToString( ) : "Default";
+		}
+
+		/// <summary>
+		/// Lets a property grid edit the value as text: "Default" (or empty) for the default, an integer otherwise.
+		/// </summary>
+		internal class Converter : TypeConverter
+		{
+			public override bool CanConvertFrom( ITypeDescriptorContext context, Type sourceType )
+			{
+				return typeof( string ) == sourceType || base.CanConvertFrom( context, sourceType );
+			}
+
+			public override object ConvertFrom( ITypeDescriptorContext context, CultureInfo culture, object value )
+			{
+				string text = value as string;
+
+				if ( null == text )
+					return base.ConvertFrom( context, culture, value );
+
+				text = text.Trim( );
+
+				return 0 == text.Length || string.Equals( text, "Default", StringComparison.OrdinalIgnoreCase ) ? Default : new DefaultableInteger( int.Parse( text, culture ) );
+			}
 		}
 	}
 }

@@ -133,7 +133,7 @@ namespace Infragistics.Win
 				if (this.pressed && over)
 					state |= UIElementButtonState.MouseDown;
 
-				if (CheckState.Checked == this.checkState)
+				if (CheckState.Unchecked != this.checkState)
 					state |= UIElementButtonState.Checked;
 
 				return state;
@@ -145,11 +145,15 @@ namespace Infragistics.Win
 		#region Drawing
 
 		/// <summary>
-		/// Draws the button face and border for the style and state.
+		/// Draws the button face and border for the style and state; an indeterminate button is the checked one half faded.
 		/// </summary>
 		protected override void DrawBackColor(Graphics graphics, ref AppearanceData appearance)
 		{
 			DrawUtility.DrawButton(graphics, this.Rect, this.ButtonStyle, this.ButtonState, appearance.BackColor, appearance.BorderColor);
+
+			if (CheckState.Indeterminate == this.checkState)
+				using (SolidBrush brush = new SolidBrush(Color.FromArgb(128, appearance.BackColor.IsEmpty ? SystemColors.Control : appearance.BackColor)))
+					graphics.FillRectangle(brush, this.Rect);
 		}
 
 		/// <summary>

@@ -273,6 +273,7 @@ namespace Infragistics.Tests
 			Assert.Equal(CheckState.Checked, editor.CheckState);
 			host.Click(center);
 			Assert.Equal(CheckState.Indeterminate, editor.CheckState);
+			Assert.Equal(UIElementButtonState.Checked, typeof(ImageAndTextButtonUIElement).GetProperty("ButtonState", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(host.Element.ChildElements[0]));
 			host.Click(center);
 			Assert.Equal(CheckState.Unchecked, editor.CheckState);
 			host.Click(center);

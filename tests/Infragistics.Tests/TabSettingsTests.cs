@@ -105,7 +105,11 @@ namespace Infragistics.Tests
 			PropertyDescriptor pd = Property(name);
 			object initial = pd.GetValue(s);
 			if (name == "InterTabSpacing")
+			{
 				value = (DefaultableInteger)(int)value;
+				Assert.Equal(value, pd.Converter.ConvertFrom("5"));
+				Assert.Equal("Default", pd.Converter.ConvertToString(initial));
+			}
 			else if (value == null)
 				value = new Size(16, 16);
 

@@ -20,22 +20,6 @@ namespace Infragistics.Tests
 	public class Chart3DTests
 	{
 		/// <summary>
-		/// A chart that a test can click and hover, as the mouse would.
-		/// </summary>
-		private class MouseChart : UltraChart
-		{
-			public void Click(Point p)
-			{
-				this.OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-			}
-
-			public void Move(Point p)
-			{
-				this.OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
-			}
-		}
-
-		/// <summary>
 		/// Two rows (Q1, Q2) of two values (Apples, Pears), after a label column.
 		/// </summary>
 		private static MouseChart Bound(ChartType type)

@@ -18,17 +18,6 @@ namespace Infragistics.Tests
 	/// </summary>
 	public class ChartTests
 	{
-		/// <summary>
-		/// A chart that a test can click, as the mouse would.
-		/// </summary>
-		private class ClickableChart : UltraChart
-		{
-			public void Click(Point p)
-			{
-				this.OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-			}
-		}
-
 		private static DataTable Fruit()
 		{
 			DataTable table = new DataTable("Fruit");
@@ -154,7 +143,7 @@ namespace Infragistics.Tests
 		[Fact]
 		public void ClickingAColumnRaisesChartDataClickedWithItsRowColumnAndValue()
 		{
-			ClickableChart chart = Bound(new ClickableChart());
+			MouseChart chart = Bound(new MouseChart());
 			chart.RenderChart();
 			ChartDataEventArgs clicked = null;
 			chart.ChartDataClicked += delegate(object sender, ChartDataEventArgs e) { clicked = e; };

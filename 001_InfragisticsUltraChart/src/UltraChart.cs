@@ -540,6 +540,24 @@ namespace Infragistics.Win.UltraWinChart
 			return new Polygon(points);
 		}
 
+		/// <summary>
+		/// Releases the images that the three renderers hold.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				foreach (GDIPlusRenderer r in new GDIPlusRenderer[] { this.renderer, this.adornmentRenderer, this.tooltipRenderer })
+				{
+					if (r.Image != null)
+					{
+						r.Image.Dispose();
+					}
+				}
+			}
+			base.Dispose(disposing);
+		}
+
 		#endregion Drawing
 
 		#region Mouse

@@ -673,8 +673,8 @@ namespace Infragistics.UltraChart.Core
 			if(this.Is3D)
 			{
 				this.threeDGridLayer.Path	= "Border.Title.Grid3D";
-				this.threeDGridLayer.Path = this.threeDGridLayer.Path + ".Chart";
-				this.adornLayer.Path	= this.threeDGridLayer.Path + ".Chart.Adorn";
+				this.chartLayer.Path = this.threeDGridLayer.Path + ".Chart";
+				this.adornLayer.Path	= this.chartLayer.Path + ".Chart.Adorn";
 			}
 			else
 			{
@@ -823,7 +823,7 @@ namespace Infragistics.UltraChart.Core
 					break;
 				case ChartType.ScatterChart:
 					{ 
-						double[,] newData = new double[150,3];
+						double[,] newData = new double[50,3];
 						for(int i=0;i<50;i++)
 						{							
 							newData[i,0]	=	rand.Next(1,5);
@@ -911,7 +911,7 @@ namespace Infragistics.UltraChart.Core
 			sceneGraph.Add(gc);
 
 			borderLayer.FillSceneGraph(sceneGraph);
-			SetupColorModel(); // its wireframe epoch after the border, whose background stays filled
+			SetupColorModel(sceneGraph); // its wireframe epoch after the border, whose background stays filled
 			titleLayer.FillSceneGraph(sceneGraph);
 			// used for when title is docked on the top and scroll is enabled
 			TitleLayerBounds = titleLayer.GetInnerBounds();
@@ -1044,7 +1044,6 @@ namespace Infragistics.UltraChart.Core
 			}
 			this.BaseScene.Clear();
 			this.ScrollScene.Clear();
-			SetupColorModel();
 			
 			GraphicsContext gc = new GraphicsContext();
 			gc.SetRenderingMode(SmoothingMode.HighQuality);
@@ -1054,6 +1053,7 @@ namespace Infragistics.UltraChart.Core
 			this.BaseScene.Add(gc);
 
 			this.borderLayer.FillSceneGraph(this.BaseScene);
+			SetupColorModel(this.BaseScene);
 			this.titleLayer.FillSceneGraph(this.BaseScene);
 		
 			if(this.chartLayer.IsDataValidForChart())
@@ -1113,6 +1113,7 @@ namespace Infragistics.UltraChart.Core
 				this.SetSize(newWidth,newHeight);
 				this.ResizeAllLayers();
 				this.ScrollGridLayerBounds = this.gridLayer.GetInnerBounds();
+				SetupColorModel(this.ScrollScene); // the scrolled plot's own wireframe epoch
 				if(this.gridLayer.IsVisible())
 					this.gridLayer.FillSceneGraph(this.ScrollScene);
 
@@ -1489,7 +1490,8 @@ namespace Infragistics.UltraChart.Core
 		/// 3. Constructor
 		/// 4. Default
 		/// </summary>
-		private void SetupColorModel()
+		/// <param name="scene">The scene that gets the wireframe epoch</param>
+		private void SetupColorModel(SceneGraph scene)
 		{			
 			ColorAppearance colorApp = (ColorAppearance)component.GetChartAppearance(ChartAppearanceTypes.Color);
 			if(colorApp.IsDirty())
@@ -1545,11 +1547,11 @@ namespace Infragistics.UltraChart.Core
 			// each new scene needs its wireframe epoch, not only the first after a change
 			if(colorApp.ModelStyle == ColorModels.SimpleColors)
 			{
-				sceneGraph.Add(Epoch.GetTypeOf(EpochType.WireframeOn));
+				scene.Add(Epoch.GetTypeOf(EpochType.WireframeOn));
 			}
 			else
 			{
-				sceneGraph.Add(Epoch.GetTypeOf(EpochType.WireframeOff));
+				scene.Add(Epoch.GetTypeOf(EpochType.WireframeOff));
 			}
 		}		
 

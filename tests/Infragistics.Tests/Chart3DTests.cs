@@ -145,6 +145,7 @@ namespace Infragistics.Tests
 				float[] y = YRange(box);
 				Assert.Equal(0, y[0], 2);
 				Assert.Equal(values[box.Row, box.Column] * unit, y[1], 2);
+				Assert.Equal("Border.Title.Grid3D.Chart", box.Path);
 			}
 
 			// Stacked, the rows of a column stand on each other.

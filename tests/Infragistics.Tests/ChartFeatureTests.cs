@@ -540,9 +540,14 @@ namespace Infragistics.Tests
 			UltraChart chart = Chart(ChartType.ColumnChart, null);
 			ChartCore core = chart.ChartCore;
 			Rectangle plot = core.GetGridLayer().GetInnerBounds();
+			int windowScene = System.Linq.Enumerable.Count(System.Linq.Enumerable.Cast<object>(core.SceneGraph));
 			core.ScrollType = (int)scroll;
 			core.Dirty = true;
 			core.DrawChartWeb();
+
+			// The scrolled plot has its own wireframe epoch, and the window's scene is left as it was.
+			Assert.Contains(System.Linq.Enumerable.Cast<object>(core.ScrollScene), p => p is Epoch && ((Epoch)p).Type == EpochType.WireframeOff);
+			Assert.Equal(windowScene, System.Linq.Enumerable.Count(System.Linq.Enumerable.Cast<object>(core.SceneGraph)));
 
 			Assert.Equal(new Size(500 * wide, 350 * high), new Size(core.newWidth, core.newHeight));
 			int baseBorders = 0;

@@ -350,6 +350,11 @@ namespace Infragistics.Tests
 			chart.RenderChart();
 			Assert.Equal(5, Scene<PointSet>(chart)[0].points.Length);
 			Assert.Equal(2, Scene<Polyline>(chart)[0].points.Length);
+
+			// A change to the scatter part alone is saved.
+			chart = new UltraChart();
+			chart.ScatterLine.Scatter.ConnectWithLines = true;
+			Assert.True(chart.ScatterLine.ShouldSerialize());
 		}
 
 		[Fact]
@@ -369,6 +374,10 @@ namespace Infragistics.Tests
 			design.RenderChart();
 			Assert.True(design.IsDataValid);
 			Assert.NotEmpty(Scene<Box>(design));
+			// the demo scatter has no rows left empty at the origin
+			design.ChartType = ChartType.ScatterChart;
+			design.RenderChart();
+			Assert.Equal(50, Scene<PointSet>(design)[0].points.Length);
 		}
 
 		/// <summary>

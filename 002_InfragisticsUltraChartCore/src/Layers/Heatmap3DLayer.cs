@@ -143,7 +143,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			int diff = (int)Math.Floor( Math.Sqrt( r * r + g * g + b * b ) );
 
-			double ratio = (val - this.data.GetDataMin()) / (this.data.GetDataMax() - this.data.GetDataMin());
+			double ratio = this.data.GetDataMax() == this.data.GetDataMin() ? 0 : (val - this.data.GetDataMin()) / (this.data.GetDataMax() - this.data.GetDataMin());
             int i = (int)(diff * ratio);
 
 			int rv = Math.Min(Math.Max(startColor.R + i * r / diff,0 ), 255);

@@ -236,7 +236,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			// Top and sides and on one side back
 			o.face[0] = new Face(new int[]{ 0, 1,2,3}, fillColor, outlineColor );
 			o.face[1] = new Face(new int[]{ 7,6,5,4 }, fillColor, outlineColor );
-			if( column != 0 || column != columnCount - 1 )
+			if( column != 0 && column != columnCount - 1 )
 			{
 				o.face[4] = new Face(new int[]{ 2,6,7,3}, fillColor, Color.Transparent );
 				o.face[5] = new Face(new int[]{ 4,5,1,0}, fillColor, Color.Transparent );

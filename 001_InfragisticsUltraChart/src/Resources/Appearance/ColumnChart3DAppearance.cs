@@ -97,7 +97,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </summary>
 		public void ResetNullHandling()
 		{
-			this.nullHandling = DefaultConstants.D_NullHandler;
+			this.NullHandling = DefaultConstants.D_NullHandler;
 		}
 		#endregion NullHandling
 

@@ -174,5 +174,15 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			base.SetComponent(component);
 			this.lineAppearance.SetComponent(component);
 		}
+
+		/// <summary>
+		/// Returns true if at least one property has a non-default value (used by the PropertyGrid).
+		/// </summary>
+		public override bool ShouldSerialize()
+		{
+			return this.icon != SymbolIcon.Random || this.iconSize != SymbolIconSize.Auto || this.character != 'A' ||
+				!this.characterFont.Equals(DefaultConstants.D_LabelFont) || this.columnX != 0 || this.columnY != 1 || this.connectWithLines ||
+				this.groupByColumn != 0 || this.useGroupByColumn || this.nullHandling != DefaultConstants.D_NullHandler || this.chartText.Count > 0;
+		}
 	}
 }

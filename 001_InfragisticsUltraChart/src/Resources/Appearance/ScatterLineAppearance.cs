@@ -104,7 +104,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </summary>
 		public override bool ShouldSerialize()
 		{
-			return this.lineAppearance.ShouldSerialize() || this.dataAppearanceScatter.ShouldSerialize() || this.dataAppearanceLine.ShouldSerialize();
+			return this.scatterAppearance.ShouldSerialize() || this.lineAppearance.ShouldSerialize() || this.dataAppearanceScatter.ShouldSerialize() || this.dataAppearanceLine.ShouldSerialize();
 		}
 	}
 }

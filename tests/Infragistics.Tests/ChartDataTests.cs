@@ -162,6 +162,30 @@ namespace Infragistics.Tests
 		}
 
 		[Fact]
+		public void LeftOutCellsKeepTheOtherColumnsInPlace()
+		{
+			DataTable table = Fruit();
+			table.Rows[1]["Apples"] = DBNull.Value;
+			UltraChart chart = Drawn(table, delegate(DataAppearance data)
+			{
+				data.UseRowLabelsColumn = true;
+				data.RowLabelsColumn = 1;
+			});
+			chart.Column.ColumnSpacing = 1;
+			chart.Column.NullHandling = NullHandling.Zero;
+			chart.RenderChart();
+			SortedDictionary<string, Box> zero = Boxes(chart);
+			chart.Column.NullHandling = NullHandling.DontPlot;
+			chart.RenderChart();
+			SortedDictionary<string, Box> leftOut = Boxes(chart);
+			Assert.Equal(zero.Count - 1, leftOut.Count);
+			foreach (KeyValuePair<string, Box> box in leftOut)
+			{
+				Assert.Equal(zero[box.Key].rect, box.Value.rect);
+			}
+		}
+
+		[Fact]
 		public void AnUnsupportedSourceIsRejected()
 		{
 			ArgumentException e = Assert.Throws<ArgumentException>(delegate { ChartDataAdapter.CreateAdapter(42, null, null, null); });

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
+using Infragistics.UltraChart.Shared.Styles;
 using Xunit;
 
 namespace Infragistics.Tests
@@ -103,6 +104,47 @@ namespace Infragistics.Tests
 				}
 			}
 			Assert.Equal(Color.White.ToArgb(), image.GetPixel(3, 3).ToArgb());
+		}
+
+		[Fact]
+		public void StackedColumnsStandOnEachOtherFromZero()
+		{
+			// All negative (Q1 -30 -20, Q2 -40 0): each column hangs from zero at the top; Q1's total, -50, reaches the bottom.
+			DataTable table = Fruit();
+			table.Rows[0].ItemArray = new object[] { "Q1", -30, -20 };
+			table.Rows[1].ItemArray = new object[] { "Q2", -40, 0 };
+			UltraChart chart = new UltraChart();
+			chart.ChartType = ChartType.StackColumn;
+			chart.Size = new Size(400, 300);
+			chart.DataSource = table;
+			chart.DataBind();
+			chart.RenderChart();
+			Rectangle plot = chart.ChartCore.GetChartLayer().GetOuterBounds();
+			Box[,] boxes = new Box[2, 2];
+			foreach (Box box in ColumnBoxes(chart))
+			{
+				boxes[box.Row, box.Column] = box;
+				Assert.True(box.rect.Height >= 0);
+			}
+			for (int row = 0; row < 2; row++)
+			{
+				Assert.InRange(boxes[row, 0].rect.Top - plot.Top, -1, 1);
+				Assert.Equal(boxes[row, 0].rect.Bottom, boxes[row, 1].rect.Top);
+			}
+			Assert.InRange(boxes[0, 1].rect.Bottom - plot.Bottom, -2, 1);
+			Assert.InRange(boxes[1, 0].rect.Height - plot.Height * 40 / 50, -2, 2);
+
+			// In percent a row of zeros is an empty column on the floor, and the other fills the plot.
+			table.Rows[0].ItemArray = new object[] { "Q1", 10, 20 };
+			table.Rows[1].ItemArray = new object[] { "Q2", 0, 0 };
+			chart.Stack.StackStyle = StackStyle.Percent;
+			chart.DataBind();
+			chart.RenderChart();
+			foreach (Box box in ColumnBoxes(chart))
+			{
+				Assert.True(box.rect.Top >= plot.Top - 1 && box.rect.Bottom <= plot.Bottom + 1, box.Row + ": " + box.rect);
+				Assert.True(box.Row == 0 || box.rect.Height == 0);
+			}
 		}
 
 		[Fact]

@@ -124,6 +124,39 @@ namespace Infragistics.Tests
 			// row totals 60, 90, 80, 70: the largest fills the plot
 			Assert.InRange(lengths[1] - chart.ChartCore.GetChartLayer().GetOuterBounds().Width, -3, 0);
 			Assert.InRange(lengths[0] - lengths[1] * 60 / 90, -3, 3);
+
+			// All negative, each stack runs left from zero at the plot's right edge; the largest total, -90, fills the plot.
+			DataTable negative = Fruit();
+			foreach (DataRow r in negative.Rows)
+			{
+				r[1] = -(double)r[1]; r[2] = -(double)r[2]; r[3] = -(double)r[3];
+			}
+			chart = Draw(ChartType.StackBar, negative);
+			Rectangle plot = chart.ChartCore.GetChartLayer().GetOuterBounds();
+			stacks = Scene<Box>(chart);
+			for (int row = 0; row < 4; row++)
+			{
+				List<Box> stack = stacks.FindAll(b => b.Row == row);
+				stack.Sort((a, b) => a.rect.Left.CompareTo(b.rect.Left));
+				Assert.True(stack[0].rect.Width > 0);
+				Assert.Equal(stack[0].rect.Right, stack[1].rect.Left);
+				Assert.Equal(stack[1].rect.Right, stack[2].rect.Left);
+				Assert.InRange(stack[2].rect.Right - plot.Right, -1, 1);
+				lengths[row] = stack[2].rect.Right - stack[0].rect.Left;
+			}
+			Assert.InRange(lengths[1] - plot.Width, -3, 1);
+			Assert.InRange(lengths[0] - lengths[1] * 60 / 90, -3, 3);
+
+			// In percentages a row of zeros is an empty bar at zero, and the others fill the plot.
+			DataTable zeros = Fruit();
+			zeros.Rows[0].ItemArray = new object[] { "Q1", 0, 0, 0 };
+			chart = Draw(ChartType.StackBar, zeros, c => c.Stack.StackStyle = StackStyle.Percent);
+			plot = chart.ChartCore.GetChartLayer().GetOuterBounds();
+			foreach (Box b in Scene<Box>(chart))
+			{
+				Assert.True(b.rect.Left >= plot.Left - 1 && b.rect.Right <= plot.Right + 1, b.Row + ": " + b.rect);
+				Assert.True(b.Row != 0 || b.rect.Width == 0);
+			}
 		}
 
 		[Fact]
@@ -233,6 +266,19 @@ namespace Infragistics.Tests
 			Assert.True(bubbles[0].radius < bubbles[2].radius && bubbles[2].radius < bubbles[4].radius && bubbles[4].radius < bubbles[3].radius);
 			Assert.Equal(new object[] { 5.0, 50.0, 8.0 }, (object[])bubbles[3].Value);
 			Assert.True(HasText(chart, "5,50") && HasText(chart, "r5"));
+
+			// A row left out for an empty cell keeps its label from holding back the labels of the rows after it.
+			DataTable gap = Points();
+			gap.Rows[1]["Y"] = DBNull.Value;
+			chart = Draw(ChartType.BubbleChart, gap, c =>
+			{
+				c.Bubble.ColumnX = 1; c.Bubble.ColumnY = 2; c.Bubble.ColumnZ = 3;
+				c.Bubble.ChartText.Add(new ChartTextAppearance(c) { Row = 3, ItemFormatString = "<DATA_VALUE_X>,<DATA_VALUE_Y>" });
+				c.Bubble.ChartText.Add(new ChartTextAppearance(c) { Row = 1, ItemFormatString = "r<DATA_VALUE_RADIUS>" });
+			});
+			Assert.Equal(4, Scene<Ellipse>(chart).Count);
+			Assert.True(HasText(chart, "5,50"));
+			Assert.False(HasText(chart, "r5"));
 		}
 
 		[Fact]
@@ -259,6 +305,28 @@ namespace Infragistics.Tests
 			Assert.Equal(2, groups.Count);
 			Assert.Equal(5, groups[0].points.Length + groups[1].points.Length);
 			Assert.True(HasText(chart, "G1") && HasText(chart, "G2"));
+
+			// Chart text shows on the rows of every group; a row with an empty group cell makes a group of its own.
+			DataTable table = Points();
+			table.Rows[4]["Group"] = "";
+			chart = Draw(ChartType.ScatterChart, table, c =>
+			{
+				xy(c); c.Scatter.UseGroupByColumn = true; c.Scatter.GroupByColumn = 4; c.Scatter.Icon = SymbolIcon.Character;
+				c.Scatter.ChartText.Add(new ChartTextAppearance(c) { Row = 0, ItemFormatString = "x<DATA_VALUE_X>" });
+				c.Scatter.ChartText.Add(new ChartTextAppearance(c) { Row = 1, ItemFormatString = "x<DATA_VALUE_X>" });
+				c.Scatter.ChartText.Add(new ChartTextAppearance(c) { Row = 4, ItemFormatString = "x<DATA_VALUE_X>" });
+			});
+			groups = Scene<PointSet>(chart);
+			Assert.Equal(3, groups.Count);
+			Assert.True(groups.TrueForAll(g => Array.TrueForAll(g.points, p => p != null)));
+			Assert.True(HasText(chart, "x1") && HasText(chart, "x2") && HasText(chart, "x8"));
+
+			// Characters with a row left out for an empty cell
+			table = Points();
+			table.Rows[2]["Y"] = DBNull.Value;
+			chart = Draw(ChartType.ScatterChart, table, c => { xy(c); c.Scatter.Icon = SymbolIcon.Character; c.Scatter.NullHandling = NullHandling.DontPlot; });
+			set = Scene<PointSet>(chart)[0];
+			Assert.Equal(4, Array.FindAll(set.points, p => p != null).Length);
 		}
 
 		[Fact]

@@ -231,7 +231,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                 poly.fillColor = bright;
                 poly.PE.Fill = bright;
-                poly.PE.FillOpacity = (byte)alpha;
+                poly.PE.FillOpacity = bright.A;
                 poly.Path = this.Path;
                 poly.drawColor = Color.Empty;
                 scene.Add(poly);

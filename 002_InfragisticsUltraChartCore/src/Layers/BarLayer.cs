@@ -285,7 +285,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			double dataMin = data.GetDataMin();
 			double currentMax = ColumnLayer.getStackedMaxSeries( data );
 
-			if (this.stackStyle== StackStyle.Percentages && data.GetDataMax()<=0 && data.GetDataMin()<=0)
+			if (data.GetDataMax()<=0 && data.GetDataMin()<=0)
 			{
 				currentMax = data.GetDataMax();
 				dataMin = ColumnLayer.getStackedMinNegativeSeries( data );
@@ -378,14 +378,14 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					dataMin=0;
 					xAxis.Minimum = dataMin;
-					if(this.stackStyle== StackStyle.Percentages)
+					if(this.stackStyle== StackStyle.Percentages && ColumnLayer.getStackedValueForColumnSeries( data, row) != 0)
 						multiplier = currentMax/ColumnLayer.getStackedValueForColumnSeries( data, row);
 				}
 				else
 				{
 					currentMax=0;
 					xAxis.Maximum = currentMax;
-					if(this.stackStyle== StackStyle.Percentages)
+					if(this.stackStyle== StackStyle.Percentages && ColumnLayer.getStackedValueForColumnSeries( data, row) != 0)
 						multiplier = ColumnLayer.getStackedMinNegativeSeries( data)/ColumnLayer.getStackedValueForColumnSeries( data, row);
 				}
 
@@ -396,7 +396,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 int height = adjacent - opposite;
 
 				int xNewLocation;
-				int xOldLocation = outerBounds.Left;
+				int xOldLocation = (int)xAxis.Map(0);
 				
 				for (series = columns - 1; series >= 0; series--)
 				{

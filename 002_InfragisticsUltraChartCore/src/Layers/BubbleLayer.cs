@@ -127,6 +127,10 @@ namespace Infragistics.UltraChart.Core.Layers
 				if (nullHandler == NullHandling.DontPlot && (data.GetObjectValue(row, xColumn) == null
 					|| data.GetObjectValue(row, yColumn) == null || data.GetObjectValue(row, zColumn) == null))
 				{
+					while (nextChartText.Row == row)
+					{
+						nextChartText = GetNextChartText(labelQueue);
+					}
 					continue;
 				}
 				double x = data.GetValue(row, xColumn), y = data.GetValue(row, yColumn), z = data.GetValue(row, zColumn);

@@ -182,7 +182,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			// jpoon BR14282
 			// MD 3/7/05 - BR02611
-			if(stackStyle == StackStyle.Percent && data.GetDataMax() <= 0 && data.GetDataMin() <= 0)
+			if(data.GetDataMax() <= 0 && data.GetDataMin() <= 0)
 			{
 				stackTotalMax	= data.GetDataMax();
 				stackTotalMin	= getStackedMinNegativeSeries(data);
@@ -208,7 +208,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					stackTotalMin		= 0;
 					yAxis.Minimum	= stackTotalMin;
 
-					if (stackStyle == StackStyle.Percent)
+					if (stackStyle == StackStyle.Percent && ColumnLayer.getStackedValueForColumnSeries(data,series) != 0)
 					{
 						stackMultiplier = stackTotalMax / ColumnLayer.getStackedValueForColumnSeries(data,series);
 					}			
@@ -219,7 +219,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					stackTotalMax		= 0;
 					yAxis.Maximum	= stackTotalMax;
 
-					if (stackStyle == StackStyle.Percent)
+					if (stackStyle == StackStyle.Percent && ColumnLayer.getStackedValueForColumnSeries(data,series) != 0)
 					{
 						stackMultiplier = getStackedMinNegativeSeries(data) / ColumnLayer.getStackedValueForColumnSeries(data,series);
 					}
@@ -230,7 +230,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				int width		= xValueMax - xValueMin;
 
 				int yOffset;
-				int yValue		= outerBounds.Bottom;
+				int yValue		= (int)yAxis.Map(0);
 
 				for(int col = 0; col < colCount; col++)
 				{
@@ -426,6 +426,10 @@ namespace Infragistics.UltraChart.Core.Layers
 							switch(this.nullHandler) 
 							{
 								case NullHandling.DontPlot:
+									if (col != colCount -1)
+									{
+										xindex += colSpacingValue;
+									}
 									continue;
 								case NullHandling.Zero:
 									value = 0;// if it is null then lets make them zero until another method found 

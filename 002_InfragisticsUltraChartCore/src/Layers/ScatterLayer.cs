@@ -291,6 +291,8 @@ namespace Infragistics.UltraChart.Core.Layers
 						IChartDataFilter cdf = (IChartDataFilter) data;
 						IChartData cd = cdf.GetRawData();
 						currentVal = cd.GetStringValue( j , sca.GroupByColumn ).ToString();
+						if( ( (string) currentVal ).Length == 0 )
+							currentVal = "_empty";
 					}
 					if( ( sca.UseGroupByColumn == true && ( (string)currentVal ).Equals( (string) (seriesName) ) ) || !sca.UseGroupByColumn )
 					{
@@ -363,6 +365,8 @@ namespace Infragistics.UltraChart.Core.Layers
 					SizeF size = Infragistics.UltraChart.Core.Util.Platform.GetStringSizePixels( character.ToString() , sca.CharacterFont );
 					for( int z = 0; z < point.Length; ++z )
 					{
+						if( point[ z ] == null )
+							continue;
 						point[ z ].point.X -= (int) size.Width / 2;
 						point[ z ].point.Y -= (int) size.Height / 2;
 					}
@@ -393,13 +397,13 @@ namespace Infragistics.UltraChart.Core.Layers
 					polyline.Path = this.Path;
 					scene.Add( polyline );
 				}
-			}
 
-			for( int ix = 0; ix < ps.points.Length; ++ix )
-				for( int j = 0; j < sca.ChartText.Count; j++ )
-					if( ps.points[ ix ] != null && ps.points[ ix ].Row == sca.ChartText[ j ].Row )
-						if( sca.ChartText[ j ].Visible )
-							this.putText( ps.points[ ix ] , scene , sca.ChartText[ j ] );
+				for( int ix = 0; ix < ps.points.Length; ++ix )
+					for( int j = 0; j < sca.ChartText.Count; j++ )
+						if( ps.points[ ix ] != null && ps.points[ ix ].Row == sca.ChartText[ j ].Row )
+							if( sca.ChartText[ j ].Visible )
+								this.putText( ps.points[ ix ] , scene , sca.ChartText[ j ] );
+			}
 		}
 		#endregion FillSceneGraph
 
@@ -508,6 +512,8 @@ namespace Infragistics.UltraChart.Core.Layers
 						IChartDataFilter cdf = (IChartDataFilter) data;
 						IChartData cd = cdf.GetRawData();
 						currentVal = cd.GetStringValue( j , sca.GroupByColumn ).ToString();
+						if( ( (string) currentVal ).Length == 0 )
+							currentVal = "_empty";
 					}
 					if( ( sca.UseGroupByColumn == true && ( (string)currentVal ).Equals( (string) seriesName ) ) || !sca.UseGroupByColumn )
 					{
@@ -582,13 +588,13 @@ namespace Infragistics.UltraChart.Core.Layers
 					polyline.Path = this.Path;
 					scene.Add( polyline );
 				}
-			}
 
-			for( int ix = 0; ix < ps.points.Length; ++ix )
-				for( int j = 0; j < sca.ChartText.Count; j++ )
-					if( ps.points[ ix ].Row == sca.ChartText[ j ].Row )
-						if( sca.ChartText[ j ].Visible )
-							this.putText( ps.points[ ix ] , scene , sca.ChartText[ j ] );
+				for( int ix = 0; ix < ps.points.Length; ++ix )
+					for( int j = 0; j < sca.ChartText.Count; j++ )
+						if( ps.points[ ix ].Row == sca.ChartText[ j ].Row )
+							if( sca.ChartText[ j ].Visible )
+								this.putText( ps.points[ ix ] , scene , sca.ChartText[ j ] );
+			}
 		}
         #endregion FillSceneGraph1
 

@@ -239,6 +239,39 @@ namespace Infragistics.Tests
 		}
 
 		[Fact]
+		public void Pie3DOthersWedgeGathersTheSmallValuesOnceAndIsFilteredByItsTotal()
+		{
+			// Under 25%, Q1's 10 goes to the Others wedge, which takes the row after the last.
+			MouseChart chart = Bound(ChartType.Pie3D);
+			chart.PieChart.OthersCategoryPercent = 25;
+			chart.RenderChart();
+			chart.Size = new Size(520, 400);
+			chart.RenderChart();
+			ArrayList wedges = Items(chart, typeof(Wedge3D));
+			Assert.Equal(2, wedges.Count);
+			Wedge3D others = (Wedge3D)wedges[1];
+			Assert.Equal(2, others.Row);
+			Assert.Equal(10.0, others.Value);
+			Assert.Contains(System.Linq.Enumerable.Cast<object>(chart.ChartCore.SceneGraph), p => p is Text3D && ((Text3D)p).GetTextString() == "20.00% Others");
+
+			// Drawn twice, a tooltip on the Others wedge lists its values once each.
+			Infragistics.UltraChart.Core.Layers.TooltipLayer tooltip = new Infragistics.UltraChart.Core.Layers.TooltipLayer(chart, chart.ChartCore);
+			chart.Tooltips.FormatString = "<DATA_VALUE:0>";
+			tooltip.FillSceneGraph(new Infragistics.UltraChart.Core.SceneGraph(), others);
+			Assert.Equal("10", tooltip.Text);
+
+			// Min/max 15 to 50 shows Q2's 40 but neither the wedge nor the label of the Others total 10.
+			chart.Data.UseMinMax = true;
+			chart.Data.MinValue = 15;
+			chart.Data.MaxValue = 50;
+			chart.RenderChart();
+			wedges = Items(chart, typeof(Wedge3D));
+			Assert.Single(wedges);
+			Assert.Equal(1, ((Wedge3D)wedges[0]).Row);
+			Assert.DoesNotContain(System.Linq.Enumerable.Cast<object>(chart.ChartCore.SceneGraph), p => p is Text3D && ((Text3D)p).GetTextString().EndsWith("Others"));
+		}
+
+		[Fact]
 		public void Heatmap3DSurfacePassesThroughTheValuesAndAClickFindsACell()
 		{
 			MouseChart chart = Bound(ChartType.Heatmap3D);

@@ -309,6 +309,56 @@ namespace Infragistics.Tests
 			Assert.Equal(new string[] { "Transport", "Storage" }, Texts(chart, delegate(Text t) { return legend.Contains(t.bounds.Location); }).ToArray());
 		}
 
+		[Fact]
+		public void LegendItemsThatDoNotFitEndInsideTheLegendWithANote()
+		{
+			// Thirty series, slices and scatter groups: a legend on the right of a low chart holds two columns of them.
+			DataTable series = new DataTable("Series");
+			DataTable rows = new DataTable("Rows");
+			series.Columns.Add("Row", typeof(string));
+			rows.Columns.Add("Name", typeof(string));
+			rows.Columns.Add("Y", typeof(double));
+			rows.Columns.Add("X", typeof(double));
+			rows.Columns.Add("Group", typeof(string));
+			object[] values = new object[31];
+			values[0] = "R";
+			for (int i = 0; i < 30; i++)
+			{
+				series.Columns.Add("S" + i, typeof(double));
+				values[i + 1] = 10.0;
+				rows.Rows.Add("S" + i, 10, i, "G" + i);
+			}
+			series.Rows.Add(values);
+
+			UltraChart[] charts =
+			{
+				Chart(ChartType.ColumnChart, delegate(UltraChart c) { c.Data.DataSource = series; }),
+				Chart(ChartType.PieChart, delegate(UltraChart c) { c.Data.DataSource = rows; }),
+				Chart(ChartType.ScatterChart, delegate(UltraChart c)
+				{
+					c.Data.DataSource = rows;
+					c.Scatter.ColumnX = 2;
+					c.Scatter.ColumnY = 1;
+					c.Scatter.UseGroupByColumn = true;
+					c.Scatter.GroupByColumn = 3;
+				})
+			};
+			foreach (UltraChart chart in charts)
+			{
+				chart.Size = new Size(500, 200);
+				chart.Legend.Visible = true;
+				chart.Legend.Location = LegendLocation.Right;
+				chart.RenderChart();
+				LegendLayer layer = chart.ChartCore.GetLegendLayer();
+				Rectangle legend = layer.GetOuterBounds();
+				string note = "Not all items fit in the legend.";
+				List<Text> items = Scene<Text>(chart, delegate(Text t) { return t.Path == layer.Path && t.GetTextString() != note; });
+				Assert.True(items.Count > 10);
+				Assert.All(items, delegate(Text t) { Assert.True(t.bounds.X >= legend.Left && t.bounds.X < legend.Right, chart.ChartType + ": " + t.GetTextString() + " at " + t.bounds.X); });
+				Assert.Single(Texts(chart, delegate(Text t) { return t.Path == layer.Path && t.GetTextString() == note; }));
+			}
+		}
+
 		#endregion Job 19: legends
 
 		#region Job 20: colour models
@@ -412,6 +462,16 @@ namespace Infragistics.Tests
 
 			Bitmap never = point(TooltipDisplay.Never, true).Paint();
 			Assert.Equal(0, count(never, Color.DarkOrange) + count(never, Color.LightYellow));
+
+			// An empty format string shows no tooltip, in the control or in the adornment layer's scene.
+			MouseChart blank = Chart(ChartType.ColumnChart, delegate(UltraChart c) { c.Tooltips.FormatString = ""; });
+			Point apples = Center(Column(blank, 1, 0).rect);
+			blank.Move(apples);
+			Assert.Equal(0, count(blank.Paint(), Color.LightYellow));
+			AdornmentLayer adornment = blank.ChartCore.GetAdornmentLayer();
+			adornment.Clear();
+			adornment.OnMouseMove(apples.X, apples.Y);
+			Assert.Empty(System.Linq.Enumerable.OfType<Text>(adornment.GetAdornmentSceneGraph()));
 
 			// A 3D item, which the renderer finds, shows its tooltip too.
 			MouseChart column3D = Chart(ChartType.Column3D, null);

@@ -59,7 +59,7 @@ namespace Infragistics.Tests
 		/// </summary>
 		private static UltraChart Draw(ChartType type, DataTable table, Action<UltraChart> setup = null)
 		{
-			UltraChart chart = new UltraChart();
+			UltraChart chart = new MouseChart();
 			chart.Size = new Size(400, 300);
 			chart.ChartType = type;
 			chart.DataSource = table;
@@ -189,6 +189,16 @@ namespace Infragistics.Tests
 			Assert.NotEqual(slices[0].Center, others.Center);
 			Assert.Equal(slices[0].Center, slices[2].Center);
 			Assert.True(HasText(chart, "10.00% Others"));
+
+			// Drawn again, the Others slice's tooltip lists the values it gathers once each.
+			MouseChart mouse = (MouseChart)chart;
+			mouse.Tooltips.FormatString = "<DATA_VALUE:0>";
+			mouse.Size = new Size(420, 300);
+			mouse.RenderChart();
+			others = Scene<Wedge>(mouse)[3];
+			double mid = (others.startAngle + others.angleSweep / 2) * Math.PI / 180;
+			mouse.Move(new Point(others.Center.X + (int)(Math.Cos(mid) * others.Radius / 2), others.Center.Y + (int)(Math.Sin(mid) * others.Radius / 2)));
+			Assert.Equal("10", mouse.ChartCore.GetAdornmentLayer().tooltiptext);
 
 			Wedge ring = Scene<Wedge>(Draw(ChartType.DoughnutChart, Fruit()))[0];
 			Assert.Equal(ring.Radius / 2, ring.RadiusInner);

@@ -379,7 +379,7 @@ namespace Infragistics.UltraChart.Core.Layers
         {
             ChartDataEventArgs eventArgs = Core.GetChartInfoFromPrimitive(highlightPrimitive);
 
-            if (eventArgs != null)
+            if (eventArgs != null && !string.IsNullOrEmpty(tooltipApp.FormatString))
             {
                 ChartCore.Environment[DefaultConstants.ENV_ITEM_LABEL] = eventArgs.RowLabel;
                 ChartCore.Environment[DefaultConstants.ENV_DATA_VALUE] = eventArgs.DataValue;
@@ -424,7 +424,7 @@ namespace Infragistics.UltraChart.Core.Layers
                     if (toolTipFormatString.IndexOf("<DATA_VALUE") != -1)
                     {
                         //check if the event is for others and multi value labelling is enabled.
-                        if (((PieLayer)Core.GetChartLayer()).GetOthersValue() == (double)eventArgs.DataValue)
+                        if (highlightPrimitive.Row == Core.GetChartLayer().GetData().GetRowCount())
                         {
                             toolTipFormatString = DoMultiValueLabellingForPieChartsToolTips(toolTipFormatString);
                         }
@@ -457,7 +457,7 @@ namespace Infragistics.UltraChart.Core.Layers
                     if (toolTipFormatString.IndexOf("<DATA_VALUE") != -1)//for tooltips
                     {
                         //check if the event is for others and multi value labelling is enabled.
-                        if (((Pie3DLayer)Core.GetChartLayer()).GetOthersValue() == (double)eventArgs.DataValue)
+                        if (highlightPrimitive.Row == Core.GetChartLayer().GetData().GetRowCount())
                         {
                             toolTipFormatString = DoMultiValueLabellingForPieChartsToolTips(toolTipFormatString);
                         }

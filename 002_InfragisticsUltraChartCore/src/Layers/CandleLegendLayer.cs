@@ -63,7 +63,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				if (row * maxTextHeight + maxTextHeight > drawRect.Height)
 				{
 					rowOffset += averageWidth + laneWidth + laneOffset;
-					if (rowOffset + averageWidth > drawRect.Right)
+					if (rowOffset + averageWidth > drawRect.Width)
 					{
 						Font waterFont = new Font(System.Drawing.FontFamily.GenericSansSerif, 7.0f);
 						SizeF sizef0 = Platform.GetStringSizePixels(str, waterFont);

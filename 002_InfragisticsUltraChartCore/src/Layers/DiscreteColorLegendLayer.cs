@@ -73,7 +73,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int nLegendTextSize = (nTextPercent  * rlegend.Width) / 100;
 
 			// Divide the available height among the squares/text
-			int nHeightDiv = rlegend.Height / nSquares;
+			int nHeightDiv = rlegend.Height / System.Math.Max(nSquares, 1);
 
 			// Retreive the size of a legend string (arbitrary)
 			SizeF sizeTestStr = Platform.GetStringSizePixels("Test String", la.Font);
@@ -109,7 +109,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					if (x != 0)
 						xposition += nLegendTextSize + xaxistextpadding + yaxistextpadding;
 										
-					if ((xposition + nLegendTextSize) > rlegend.Right)
+					if ((xposition + nLegendTextSize) > rlegend.Width)
 					{
 						
 						Font labelFont = new Font(FontFamily.GenericSansSerif, 7);
@@ -150,7 +150,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 
 				box.Path = Path;
-				box.Row = box.Column = x;
+				box.Row = box.Column = !bIsOthersEnabled ? x : x == nSquares - 1 ? data.GetRowCount() : rowsToDisplay[x];
 				box.Caps = PCaps.Skin;
 
 				scene.Add(box);
@@ -314,7 +314,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int nLegendTextSize = (nTextPercent  * rlegend.Width) / 100;
 
 			// Divide the available height among the squares/text
-			int nHeightDiv = rlegend.Height / nSquares;
+			int nHeightDiv = rlegend.Height / System.Math.Max(nSquares, 1);
 
 			// Retreive the size of a legend string (arbitrary)
 			SizeF sizeTestStr = Platform.GetStringSizePixels("Test String", la.Font);
@@ -354,7 +354,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					if (x != 0)
 						xposition += nLegendTextSize + xaxistextpadding + yaxistextpadding;
 										
-					if ((xposition + nLegendTextSize) > rlegend.Right)
+					if ((xposition + nLegendTextSize) > rlegend.Width)
 					{
 						
 						Font labelFont = new Font(FontFamily.GenericSansSerif, 7);

@@ -128,7 +128,7 @@ namespace Infragistics.UltraChart.Core.Layers {
 				if( itemHeight * y + itemHeight > rect.Height )
 				{
 					x += labelWidth + iconSize + offsetX;
-					if( x + labelWidth > rect.Right )
+					if( x + labelWidth > rect.Width )
 					{
 						Font fontNote		= new Font( FontFamily.GenericSansSerif, 7f );
 						SizeF sizeNote		= Platform.GetStringSizePixels( strPlotNote, fontNote );

@@ -165,6 +165,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
             int index = 0;
             this.othersCumulativeTotal = 0;
+            this.othersArrayList.Clear();
             for ( t = 0; t < r; t ++ )
             {
                 endTheta = data.GetValue( (int) t, c );
@@ -329,7 +330,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                 if ( useMinMax )
                 {
-                    if ( minValue <= endTheta && endTheta <= maxValue )
+                    if ( minValue <= this.othersCumulativeTotal && this.othersCumulativeTotal <= maxValue )
                     {
                         scene.Add( w ); 
                     }
@@ -352,7 +353,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                     if ( useMinMax )
                     {
-                        if ( minValue <= endTheta && endTheta <= maxValue )
+                        if ( minValue <= this.othersCumulativeTotal && this.othersCumulativeTotal <= maxValue )
                         {
                             AddTextLabelsToScene( scene, labelStr, pieApp, p, localRadius, startTheta + sweepAngle );
                         }

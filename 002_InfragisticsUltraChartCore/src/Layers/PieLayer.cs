@@ -155,6 +155,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			
             int othersRow = 0;
             othersCumulativeTotal = 0;
+            othersArrayList.Clear();
 
             int sliceFilteredRowIndex;
             Point centerPt;
@@ -318,7 +319,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				
                     if (showDataFilter)
                     {
-                        if (min <= dataVal && dataVal <= max)
+                        if (min <= othersCumulativeTotal && othersCumulativeTotal <= max)
                         {
                             AddTextLabelsToScene(scene, strLabel, ca, centerPt, pieRadiusEffective, startAngleRad + angleSweepRad / 2.0);
                         }

@@ -160,7 +160,7 @@ namespace Infragistics.UltraChart.Core.Layers // ChartCore\Layers
 					if ( format.IndexOf( "<DATA_VALUE" ) != -1 )
 					{
 						eventArgs = this.Core.GetChartInfoFromPrimitive( primitiveUnderObservation );
-						if ( eventArgs != null && ( (PieLayer) this.Core.GetChartLayer() ).GetOthersValue() == (double) eventArgs.DataValue )
+						if ( eventArgs != null && primitiveUnderObservation.Row == this.Core.GetChartLayer().GetData().GetRowCount() )
 						{
 							format = DoMultiValueLabellingForPieChartsToolTips( format, primitiveUnderObservation );
 						}
@@ -171,7 +171,7 @@ namespace Infragistics.UltraChart.Core.Layers // ChartCore\Layers
 					if ( format.IndexOf( "<DATA_VALUE" ) != -1 )
 					{
 						eventArgs = this.Core.GetChartInfoFromPrimitive( primitiveUnderObservation );
-						if ( eventArgs != null && ( (Pie3DLayer) this.Core.GetChartLayer() ).GetOthersValue() == (double) eventArgs.DataValue )
+						if ( eventArgs != null && primitiveUnderObservation.Row == this.Core.GetChartLayer().GetData().GetRowCount() )
 						{
 							format = DoMultiValueLabellingForPieChartsToolTips( format, primitiveUnderObservation );
 						}
@@ -269,7 +269,10 @@ namespace Infragistics.UltraChart.Core.Layers // ChartCore\Layers
 
 				// after the item's values, so that the chart type's own values (scatter Y, ...) win
 				result = GetTooltipFormat( ChartCore.ChartType, primitiveUnderObservation );
-				FillSceneGraph( scene, LabelFormatter.replaceKeywords( result ) );
+				if ( result.Length > 0 )
+				{
+					FillSceneGraph( scene, LabelFormatter.replaceKeywords( result ) );
+				}
 			}
 		}
 		#endregion // Render Methods

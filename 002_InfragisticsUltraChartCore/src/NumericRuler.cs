@@ -364,7 +364,7 @@ namespace Infragistics.UltraChart.Core
         private void CorrectScrollScale()
         {
             m_Scale = ((double)WindowRange)/((double)TotalRange);
-            m_Scroll = (m_WindowMinimum-m_Minimum)/((1.0f-m_Scale)*((double)TotalRange));
+            m_Scroll = (m_Scale == 1.0f) ? 0.0f : (m_WindowMinimum-m_Minimum)/((1.0f-m_Scale)*((double)TotalRange));
         }
 
         // this automatically corrects them upon any of the four bound values changing
@@ -530,7 +530,7 @@ namespace Infragistics.UltraChart.Core
         {
             ++CurrentIndex;
 
-            return (m_WindowMinimum+m_WindowInterval*CurrentIndex <= m_WindowMaximum);
+            return (m_WindowMinimum+m_WindowInterval*CurrentIndex <= m_WindowMaximum) && (CurrentIndex == 0 || m_WindowInterval > 0);
         }
 
         /// <summary>

@@ -3,6 +3,8 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.UltraChart.Core;
+using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Shared.Styles;
@@ -164,6 +166,30 @@ namespace Infragistics.Tests
 			Assert.Equal(40.0, clicked.DataValue);
 			Assert.Equal("Q2", clicked.RowLabel);
 			Assert.Equal("Apples", clicked.ColumnLabel);
+		}
+
+		[Fact]
+		public void Axis3DMapsFromItsStartTowardsItsEndAndBackThroughItsLogarithm()
+		{
+			// Half way along an axis that runs towards smaller x lies half way between its ends.
+			Vector3D half = Axis3D.AxisDataPointLinear3D(new Vector3D(100, 0, 50), new Vector3D(0, 80, 50), 0, 10, 5);
+			Assert.Equal(50f, half.x, 3);
+			Assert.Equal(40f, half.y, 3);
+			Assert.Equal(50f, half.z, 3);
+
+			// The value axis: a window set over the whole range follows a new maximum, and set logarithmic it maps back.
+			IAdvanceAxis y = (IAdvanceAxis)Bound(ChartType.Column3D).ChartCore.GetChartLayer().Grid["Y"];
+			y.WindowMinimum = y.Minimum;
+			y.Maximum = 80.0;
+			Assert.Equal(80.0, (double)y.WindowMaximum, 6);
+			y.RulerType = NumericAxisType.Logarithmic;
+			y.LogBase = 10;
+			y.Exponent_min = 0;
+			y.Exponent_max = 2;
+			y.MapMinimum = 0;
+			y.MapMaximum = 100;
+			Assert.Equal(50.0, y.Map(10.0), 6);
+			Assert.Equal(10.0, (double)y.MapInverse(50), 6);
 		}
 
 		[Fact]

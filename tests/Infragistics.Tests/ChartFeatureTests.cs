@@ -138,6 +138,8 @@ namespace Infragistics.Tests
 				c.AxisY.TickmarkStyle = AxisTickStyle.DataInterval;
 				c.AxisY.TickmarkInterval = 1;
 				c.AxisY.Labels.ItemFormatString = "<DATA_VALUE:0.##>";
+				c.AxisY.MinorGridLines.Visible = true;
+				c.AxisY.MinorGridLines.Color = Color.Red;
 			});
 			Rectangle plot = chart.ChartCore.GetGridLayer().GetInnerBounds();
 			Assert.Equal(new string[] { "1", "10", "100" }, Texts(chart, delegate(Text t) { return t.bounds.Right < plot.Left && t.GetTextString() != ""; }).ToArray());
@@ -147,6 +149,12 @@ namespace Infragistics.Tests
 			Assert.Equal(plot.Bottom - plot.Height / 2.0, y.Map(10.0), 6);
 			Assert.InRange(Column(chart, 1, 0).rect.Top, plot.Bottom - plot.Height * Math.Log10(40) / 2 - 1, plot.Bottom - plot.Height * Math.Log10(40) / 2 + 1);
 			Assert.Equal(plot.Bottom, Column(chart, 1, 0).rect.Bottom);
+
+			// Nine minor grid lines between two majors, a tenth of their distance apart: the first at 1.9, none on a major.
+			List<int> minors = Scene<Line>(chart, delegate(Line l) { return l.drawColor.ToArgb() == Color.Red.ToArgb() && l.p1.Y >= plot.Top; }).ConvertAll(delegate(Line l) { return l.p1.Y; });
+			Assert.Equal(18, minors.Count);
+			Assert.Equal((int)y.Map(1.9), minors[0]);
+			Assert.DoesNotContain((int)y.Map(10.0), minors);
 		}
 
 		[Fact]
@@ -182,6 +190,55 @@ namespace Infragistics.Tests
 			Box thumb = bar.Find(delegate(Box b) { return b.fillColor == Color.Silver; });
 			Assert.InRange(thumb.rect.Width, (plot.Width - 30) / 2 - 2, (plot.Width - 30) / 2 + 2);
 			Assert.True(Scene<Text>(chart, delegate(Text t) { return t.GetTextString() == "Apples"; })[0].GetTextBounds().Top >= plot.Bottom + 15);
+		}
+
+		[Fact]
+		public void DateAxisGridLinesStandAtEachDate()
+		{
+			DataTable prices = new DataTable("Prices");
+			prices.Columns.Add("Date", typeof(DateTime));
+			foreach (string name in new string[] { "Open", "High", "Low", "Close", "Volume" })
+			{
+				prices.Columns.Add(name, typeof(double));
+			}
+			for (int day = 1; day <= 3; day++)
+			{
+				prices.Rows.Add(new DateTime(2024, 1, day), 10, 14, 9, 13, 100);
+			}
+			UltraChart chart = new UltraChart();
+			chart.Size = new Size(400, 300);
+			chart.ChartType = ChartType.Candle1;
+			chart.AxisX.MajorGridLines.Color = Color.Red;
+			chart.DataSource = prices;
+			chart.DataBind();
+			Func<int> gridLines = delegate
+			{
+				chart.Invalidate(CacheLevel.ImageLevelCache);
+				chart.RenderChart();
+				List<int> xs = new List<int>();
+				foreach (Line l in Scene<Line>(chart, delegate(Line l) { return l.drawColor.ToArgb() == Color.Red.ToArgb(); }))
+				{
+					if (!xs.Contains(l.p1.X))
+					{
+						xs.Add(l.p1.X);
+					}
+				}
+				return xs.Count;
+			};
+
+			// Stacked, from the date column: one grid line a day.
+			Axis x = ((TwoDGridLayer)chart.ChartCore.GetGridLayer()).X;
+			x.stackIt = true;
+			Assert.Equal(3, gridLines());
+			// From a date range stepped a day at a time, stacked or not.
+			x.DateDataColumn = -1;
+			x.startDate = new DateTime(2024, 1, 1);
+			x.endDate = new DateTime(2024, 1, 3);
+			x.DateInterval = TimeSpan.FromDays(1);
+			chart.AxisX.TickmarkStyle = AxisTickStyle.DataInterval;
+			Assert.Equal(3, gridLines());
+			x.stackIt = false;
+			Assert.Equal(3, gridLines());
 		}
 
 		[Fact]
@@ -226,6 +283,44 @@ namespace Infragistics.Tests
 			log.MapMaximum = 300;
 			Assert.Equal(200.0, log.Map(100), 6);
 			Assert.Equal(100.0, (double)log.MapInverse(200), 6);
+
+			// A window set over the whole range follows a new maximum; a ruler of one value counts it once.
+			NumericRuler whole = new NumericRuler(0, 10);
+			whole.WindowMinimum = 0;
+			whole.Maximum = 20;
+			Assert.Equal(20.0, (double)whole.WindowMaximum, 6);
+			List<double> single = new List<double>();
+			foreach (object value in new NumericRuler(5, 5))
+			{
+				single.Add((double)value);
+				if (single.Count > 3)
+				{
+					break;
+				}
+			}
+			Assert.Equal(new double[] { 5 }, single.ToArray());
+		}
+
+		[Fact]
+		public void ChartAxesFollowNewBoundsOverAWholeRangeWindowAndMapBackThroughTheirLogarithm()
+		{
+			UltraChart chart = Chart(ChartType.ColumnChart, null);
+			foreach (string key in new string[] { "X", "Y" })
+			{
+				// The window set over the whole range of the label axis X and the value axis Y follows a new maximum.
+				IAdvanceAxis axis = (IAdvanceAxis)chart.ChartCore.GetChartLayer().Grid[key];
+				axis.WindowMinimum = axis.Minimum;
+				axis.Maximum = 100.0;
+				Assert.Equal(100.0, (double)axis.WindowMaximum, 6);
+			}
+
+			// The label axis set logarithmic maps a pixel back to its value.
+			IAdvanceAxis x = (IAdvanceAxis)chart.ChartCore.GetChartLayer().Grid["X"];
+			x.RulerType = NumericAxisType.Logarithmic;
+			x.LogBase = 10;
+			x.Exponent_min = 0;
+			x.Exponent_max = 2;
+			Assert.Equal(10.0, (double)x.MapInverse(x.Map(10.0)), 6);
 		}
 
 		#endregion Job 17: axes

@@ -351,9 +351,9 @@ namespace Infragistics.UltraChart.Core.Layers
 
             float frame = (float)((d_i-dataMin)/Math.Abs(dataMax-dataMin));
 
-            point.x = startPoint.x + Math.Abs(endPoint.x-startPoint.x)*frame;
-            point.y = startPoint.y + Math.Abs(endPoint.y-startPoint.y)*frame;
-            point.z = startPoint.z + Math.Abs(endPoint.z-startPoint.z)*frame;
+            point.x = startPoint.x + (endPoint.x-startPoint.x)*frame;
+            point.y = startPoint.y + (endPoint.y-startPoint.y)*frame;
+            point.z = startPoint.z + (endPoint.z-startPoint.z)*frame;
             return point;
         }
 		

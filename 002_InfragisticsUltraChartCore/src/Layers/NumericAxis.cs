@@ -144,7 +144,7 @@ namespace Infragistics.UltraChart.Core.Layers
         private void CorrectScrollScale()
         {
             this.m_Scale = (double) WindowRange / (double) TotalRange;
-            this.m_Scroll = (this.m_WindowMinimum - this.dataMin) / ((1 - this.m_Scale) * (double) TotalRange);
+            this.m_Scroll = (this.m_Scale == 1) ? 0 : (this.m_WindowMinimum - this.dataMin) / ((1 - this.m_Scale) * (double) TotalRange);
         }
 
         /// <summary>
@@ -966,7 +966,7 @@ namespace Infragistics.UltraChart.Core.Layers
             if (this.dataMin <= 0)
                 this.dataMin = 0.1;
 
-            if (this.dataMax <= 1)
+            if (this.dataMax < this.dataMin) // no maximum above the minimum
                 dataMax = 1.0;
 
             int min = CalulateIntegral(this.LogBase, this.dataMin);
@@ -1088,14 +1088,14 @@ namespace Infragistics.UltraChart.Core.Layers
                     double minorX = nextMajorX + NextMinor;
 
                     if (NextMinor > 0)
-                        while (minorX <= d_x && --maxMinorItems > 0)
+                        while (minorX < d_x - NextMinor / 2 && --maxMinorItems > 0) // the minors between two majors
                         {
-                            minorX += NextMinor;
                             ChartCore.Environment["LOG_BASE"] = log_base;
                             ChartCore.Environment["DATA_VALUE"] = minorX;
                             ChartCore.Environment["LOG_VALUE"] = Math.Log(minorX, LogBase);
                             ChartCore.Environment["LABEL_RENDER_LOCATION"] = LabelRenderLocation.Axis;
                             this.MinorLineAt(scene, minorX, yF, xF);
+                            minorX += NextMinor;
                         }
                 }
         }

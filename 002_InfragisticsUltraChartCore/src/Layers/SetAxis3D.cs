@@ -165,7 +165,7 @@ namespace Infragistics.UltraChart.Core.Layers
         private void CorrectScrollScale()
         {
             m_Scale = (double)WindowRange/(double)TotalRange;
-            m_Scroll =  (m_WindowMinimum - dataMin)/((1-m_Scale)*(double)TotalRange);
+            m_Scroll =  (m_Scale == 1) ? 0 : (m_WindowMinimum - dataMin)/((1-m_Scale)*(double)TotalRange);
         }
 
         protected override void CorrectWindowMinMax() 
@@ -228,8 +228,7 @@ namespace Infragistics.UltraChart.Core.Layers
             
         double logmapInverse( double d_i )
         {
-            double exp = (d_i == 0) ? 1 : Math.Log( Math.Abs(d_i), LogBase );
-            return MapMinimum + MapRange*( (exp - Exponent_min)/Exponent_Range );
+            return Math.Pow( LogBase, (d_i - MapMinimum)*Exponent_Range/MapRange + Exponent_min );
         }
 
 

@@ -202,7 +202,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		void CorrectScrollScale( )
 		{
 			this.m_Scale = ( (double)this.WindowRange ) / ( (double)this.TotalRange );
-			this.m_Scroll = ( m_WindowMinimum - this.dataMin ) / ( ( 1.0 - m_Scale ) * (double)TotalRange );
+			this.m_Scroll = ( m_Scale == 1.0 ) ? 0.0 : ( m_WindowMinimum - this.dataMin ) / ( ( 1.0 - m_Scale ) * (double)TotalRange );
 		}
 		
 		/// <summary>
@@ -280,8 +280,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		///	</summary>
 		double logmapInverse( double d_i )
 		{
-			double temp = ( d_i == 0) ? 1.0 : Math.Log(Math.Abs(d_i),LogBase);
-			return this.MapMinimum + this.MapRange * ( (temp - this.Exponent_min) / this.Exponent_Range );
+			return Math.Pow( LogBase, ( d_i - this.MapMinimum ) * this.Exponent_Range / this.MapRange + this.Exponent_min );
 		}
 
 		/// <summary>
@@ -531,14 +530,14 @@ namespace Infragistics.UltraChart.Core.Layers
 				if( columnPE != null )
 				{
 					eachnum += ( startnum - 1 ) * columnPE.SeriesSpacing + ( ednum - 1 ) * ((ColumnChart3DAppearance)columnPE).ColumnSpacing * startnum;
-					ODS = axisSpan / eachnum;
+					ODS = (double)axisSpan / eachnum;
 					this.interItemSpacing = ((ColumnChart3DAppearance)columnPE).ColumnSpacing; // in item widths, as setDataItemLinear counts them
 					this.interSeriesSpacing = columnPE.SeriesSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else if( barPE != null )
 				{
 					eachnum += ( startnum - 1 ) * barPE.SeriesSpacing + ( ednum - 1 ) * ((BarChart3DAppearance)barPE).BarSpacing * startnum;
-					ODS = axisSpan / eachnum;
+					ODS = (double)axisSpan / eachnum;
 					this.interItemSpacing = ((BarChart3DAppearance)barPE).BarSpacing; // in item widths, as setDataItemLinear counts them
 					this.interSeriesSpacing = barPE.SeriesSpacing; // in item widths, as setDataItemLinear counts them
 				}
@@ -1240,13 +1239,12 @@ namespace Infragistics.UltraChart.Core.Layers
 							Infragistics.UltraChart.Core.Primitives.Line earGrid = null;
 							if( (this.drawingStyle & AxisStyle.OrientationHorizontal) > 0 )
 							{
-								IAdvanceAxis AXIS = (this.axisNumber == AxisNumber.X2_Axis ) ? x2Axis : xAxis;
-								int xpos3 = (int)Math.Round( AXIS.Map(index) ) + 5;
+								int xpos3 = axisPointEnd.X + 5; // at the tick of this date
 								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(xpos3,span_1),new System.Drawing.Point(xpos3,span_2 ));
 							}
 							if( (this.drawingStyle & AxisStyle.OrientationVertical) > 0 )
 							{
-								int ypos3 = (int)Math.Round( yAxis.Map(index) ) + 5;
+								int ypos3 = axisPointEnd.Y + 5;
 								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(span_1,ypos3),new System.Drawing.Point(span_2, ypos3 ) );
 							}
 							earGrid.lineStyle = this.majorGridLineStyle;
@@ -1254,6 +1252,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							earGrid.PE.StrokeWidth = this.majorGridLineThickness;
 							if( earGrid != null )
 							{
+								earGrid.Path = this.Path;
 								scene.Add(earGrid);
 							}
 						}
@@ -1417,14 +1416,14 @@ namespace Infragistics.UltraChart.Core.Layers
 				if( columnPE != null )
 				{
 					eachnum += ( startnum - 1 ) * ((ColumnChart3DAppearance)columnPE).ColumnSpacing;
-					ODS = axisSpan / eachnum;
+					ODS = (double)axisSpan / eachnum;
 					this.interItemSpacing = 0;
 					this.interSeriesSpacing = ((ColumnChart3DAppearance)columnPE).ColumnSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else if( barPE != null )
 				{
 					eachnum += ( startnum - 1 ) * ((BarChart3DAppearance)barPE).BarSpacing;
-					ODS = axisSpan / eachnum;
+					ODS = (double)axisSpan / eachnum;
 					this.interItemSpacing = 0;
 					this.interSeriesSpacing = ((BarChart3DAppearance)barPE).BarSpacing; // in item widths, as setDataItemLinear counts them
 				}
@@ -1718,12 +1717,12 @@ namespace Infragistics.UltraChart.Core.Layers
 							Infragistics.UltraChart.Core.Primitives.Line earGrid = null;
 							if( (this.drawingStyle & AxisStyle.OrientationHorizontal) > 0 )
 							{
-								int intex = (int)Math.Round(xAxis.Map( index )) ;
+								int intex = axisPointEnd.X; // at the tick of this date
 								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(intex,span_1),new System.Drawing.Point(intex,span_2 ));
 							}
 							if( (this.drawingStyle & AxisStyle.OrientationVertical) > 0 )
 							{
-								int intex = (int)Math.Round(yAxis.Map( index )) ;
+								int intex = axisPointEnd.Y;
 								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(span_1,intex),new System.Drawing.Point(span_2, intex ) );
 							}
 							earGrid.lineStyle = this.majorGridLineStyle;
@@ -1795,12 +1794,12 @@ namespace Infragistics.UltraChart.Core.Layers
 							Infragistics.UltraChart.Core.Primitives.Line earGrid = null;
 							if( (this.drawingStyle & AxisStyle.OrientationHorizontal) > 0 )
 							{
-								int xpos = (int)Math.Round(xAxis.Map( index )) + 5;
+								int xpos = axisPointEnd.X + 5; // at the tick of this date
 								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(xpos,span_1),new System.Drawing.Point(xpos,span_2 ));
 							}
 							if( (this.drawingStyle & AxisStyle.OrientationVertical) > 0 )
 							{
-								int ypos = (int)Math.Round(yAxis.Map( index )) + 5;
+								int ypos = axisPointEnd.Y + 5;
 								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(span_1,ypos),new System.Drawing.Point(span_2, ypos) );
 							}
 							earGrid.lineStyle = this.majorGridLineStyle;

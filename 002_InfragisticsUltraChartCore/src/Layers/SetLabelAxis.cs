@@ -1162,7 +1162,7 @@ namespace Infragistics.UltraChart.Core.Layers
 								}
 								if( (this.drawingStyle & AxisStyle.OrientationVertical) > 0 )
 								{
-									int ypos = (int)Math.Round( yAxis.Map( index ) );
+									int ypos = axisPointEnd.Y; // at the tick of this date
 									earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(span_1,ypos),new System.Drawing.Point(span_2, ypos ) );
 								}
 								earGrid.lineStyle = this.majorGridLineStyle;

@@ -414,7 +414,8 @@ namespace Infragistics.Win
                     }
                     else
                     {
-                        valueString = Infragistics.Win.EmbeddableColorPickerUIElement.GetColorName(this.Color);
+                        // the color of the value just set; the Color property would read the text box's old one back into it
+                        valueString = Infragistics.Win.EmbeddableColorPickerUIElement.GetColorName(this.GetElementDisplayColor(this.ElementBeingEdited));
                     }
                 }
 
@@ -748,6 +749,7 @@ namespace Infragistics.Win
             if (sourceEditor == null)
                 return;
             defaultColor = sourceEditor.defaultColor;
+            allowEmpty = sourceEditor.allowEmpty;
         }
 
         #region GetWidthOfValue
@@ -911,7 +913,8 @@ namespace Infragistics.Win
 				}
 				
 				value = stringVal.Substring(position + 1, end - position - 2);
-				a = int.Parse(value);
+				if (!int.TryParse(value, out a))
+					return false;
 
 				// Find R=
 				position = Microsoft.VisualBasic.Strings.InStr(stringVal, "R=", Microsoft.VisualBasic.CompareMethod.Text);
@@ -927,7 +930,8 @@ namespace Infragistics.Win
 				}
 				
 				value = stringVal.Substring(position + 1, end - position - 2);
-				r = int.Parse(value);
+				if (!int.TryParse(value, out r))
+					return false;
 
 				// Find G=
 				position = Microsoft.VisualBasic.Strings.InStr(stringVal, "G=", Microsoft.VisualBasic.CompareMethod.Text);
@@ -943,7 +947,8 @@ namespace Infragistics.Win
 				}
 				
 				value = stringVal.Substring(position + 1, end - position - 2);
-				g = int.Parse(value);
+				if (!int.TryParse(value, out g))
+					return false;
 
 				// Find B=
 				position = Microsoft.VisualBasic.Strings.InStr(stringVal, "B=", Microsoft.VisualBasic.CompareMethod.Text);
@@ -959,7 +964,12 @@ namespace Infragistics.Win
 				}
 				
 				value = stringVal.Substring(position + 1, end - position - 2);
-				b = int.Parse(value);
+				if (!int.TryParse(value, out b))
+					return false;
+
+				// a component outside 0 to 255 cannot be read either
+				if (a < 0 || a > 255 || r < 0 || r > 255 || g < 0 || g > 255 || b < 0 || b > 255)
+					return false;
 
 				// Construct the color
 				color = Color.FromArgb(a, r, g, b);

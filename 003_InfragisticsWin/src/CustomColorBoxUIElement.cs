@@ -363,7 +363,7 @@ namespace Infragistics.Win
 					{
 						if ( MatchesRGBA( colorElements[i].CustomColor.Color, value ) )
 						{
-							if ( value.Name == "White" )
+							if ( value.Name == "White" && this.CustomColorBox.DisplayStyle == CustomColorBoxDisplayStyle.VisualStudio )
 							{
 								this.FocusElement( colorElements[0] );
 								return;
@@ -424,6 +424,12 @@ namespace Infragistics.Win
 			{
 				this.showMoreColorsButton.Dispose();
 				this.showMoreColorsButton = null;
+			}
+
+			if ( this.toolTip != null )
+			{
+				this.toolTip.Dispose();
+				this.toolTip = null;
 			}
 
 			base.OnDispose ();

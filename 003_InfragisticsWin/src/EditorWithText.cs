@@ -14,6 +14,7 @@ namespace Infragistics.Win
 	public class EditorWithText : EmbeddableEditorButtonBase
 	{
 		private EmbeddableTextBox textBox;
+		private Font textBoxFont;
 		private char passwordChar;
 		private CharacterCasing characterCasing = CharacterCasing.Normal;
 
@@ -318,7 +319,16 @@ namespace Infragistics.Win
 
 			element.Owner.ResolveAppearance(element.OwnerContext, ref appData, ref flags, EmbeddableEditorArea.Text);
 
-			textBox.Font = appData.HasFontData ? appData.CreateFont(control.Font) : control.Font;
+			Font font = appData.HasFontData ? appData.CreateFont(control.Font) : null;
+
+			textBox.Font = null != font ? font : control.Font;
+
+			// the font created for the previous edit is no longer used
+			if (null != this.textBoxFont)
+				this.textBoxFont.Dispose();
+
+			this.textBoxFont = font;
+
 			textBox.ForeColor = appData.ForeColor.IsEmpty ? SystemColors.WindowText : appData.ForeColor;
 			textBox.BackColor = appData.BackColor.IsEmpty ? SystemColors.Window : appData.BackColor;
 			textBox.PasswordChar = this.passwordChar;

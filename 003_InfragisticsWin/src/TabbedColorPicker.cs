@@ -88,6 +88,7 @@ namespace Infragistics.Win
 				if (null == list)
 				{
 					this.tabControl.SelectedIndex = 0;
+					this.customColorBox.CustomColorBoxUIElement.SelectedColor = value;
 					return;
 				}
 

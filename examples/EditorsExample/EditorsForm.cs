@@ -71,7 +71,17 @@ namespace EditorsExample
 
 		private void Spin(EditorHost host, SpinButtonItem item)
 		{
-			int value = Convert.ToInt32(host.Editor.IsInEditMode ? host.Editor.Value : host.Value);
+			int value;
+
+			try
+			{
+				value = Convert.ToInt32(host.Editor.IsInEditMode ? host.Editor.Value : host.Value);
+			}
+			catch (Exception)
+			{
+				// the text is no number: spin from the last committed number (a commit keeps it too), or from 0
+				int.TryParse(Convert.ToString(host.Value), out value);
+			}
 
 			switch (item)
 			{

@@ -155,6 +155,36 @@ namespace Infragistics.Tests
 		}
 
 		[Fact]
+		public void UnreadableColourComponentKeepsTheLastGoodColour()
+		{
+			ColorPickerEditor editor = new ColorPickerEditor();
+			Host host = new Host(editor, Color.Blue);
+			host.EnterEditMode();
+			host.TextBox.Text = "Color [A=255, R=x, G=2, B=3]";
+			Assert.Equal(Color.Blue.ToArgb(), editor.Color.ToArgb());
+			host.TextBox.Text = "Color [A=255, R=300, G=2, B=3]";
+			Assert.Equal(Color.Blue.ToArgb(), editor.Color.ToArgb());
+			editor.ExitEditMode(true);
+
+			host.Value = "Color [A=255, R=1, G=2, B=three]";
+			host.EnterEditMode();
+			Assert.Equal(Color.Blue.ToArgb(), editor.Color.ToArgb());
+		}
+
+		[Fact]
+		public void ValueSetWhileEditingIsShownAndCommitted()
+		{
+			ColorPickerEditor editor = new ColorPickerEditor();
+			Host host = new Host(editor, Color.Blue);
+			host.EnterEditMode();
+
+			editor.Value = "Red";
+			Assert.Equal("Red", host.TextBox.Text);
+			editor.ExitEditMode(true);
+			Assert.Equal(Color.Red.ToArgb(), ((Color)host.Value).ToArgb());
+		}
+
+		[Fact]
 		public void EmptyTextGivesEmptyColourOnlyWithAllowEmpty()
 		{
 			Assert.Equal(Color.Empty, TypeColor(new ColorPickerEditor(), string.Empty));
@@ -185,6 +215,21 @@ namespace Infragistics.Tests
 			Assert.Equal(Color.Red, editor.Color);
 			editor.ExitEditMode(true);
 			Assert.Equal(Color.Red, host.Value);
+		}
+
+		[Fact]
+		public void DropDownFocusesTheBucketOfTheColourInTheOfficeLayout()
+		{
+			ColorPicker editor = new ColorPicker();
+			editor.Picker.CustomColorBox.DisplayStyle = CustomColorBoxDisplayStyle.Office;
+			Host host = new Host(editor, Color.White);
+			host.EnterEditMode();
+			editor.DropDown();
+
+			// Enter in the colour box chooses its focused bucket
+			typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(editor.Picker.CustomColorBox, new object[] { new KeyEventArgs(Keys.Enter) });
+			Assert.Equal(Color.White.ToArgb(), editor.Picker.CustomColorBox.Color.ToArgb());
 		}
 
 		[Fact]
@@ -256,6 +301,27 @@ namespace Infragistics.Tests
 			Assert.False(button.IsDroppedDown);
 			Assert.False(list.Visible);
 			Assert.Equal(1, closeUps);
+		}
+
+		[Fact]
+		public void StateButtonSharedByTwoOwnersTogglesTheClickedOwnersState()
+		{
+			EditorWithText editor = new EditorWithText();
+			StateEditorButton button = new StateEditorButton();
+			editor.ButtonsRight.Add(button);
+			Host checkedHost = new Host(editor, "on");
+			Host uncheckedHost = new Host(editor, "off");
+			editor.InitializeEditorButtonCheckState += delegate (object sender, InitializeCheckStateEventArgs e)
+			{
+				if (checkedHost == e.Owner.GetControl(e.OwnerContext))
+					e.CheckState = CheckState.Checked;
+			};
+			checkedHost.EnterEditMode();
+			UIElement checkedButton = checkedHost.Element.ChildElements[0];
+			Assert.Equal(CheckState.Unchecked, ((EditorButtonUIElement)uncheckedHost.Element.ChildElements[0]).CheckState);
+
+			checkedHost.Click(Center(checkedButton.Rect));
+			Assert.Equal(CheckState.Unchecked, button.CheckState);
 		}
 
 		[Fact]

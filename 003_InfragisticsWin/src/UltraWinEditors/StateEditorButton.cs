@@ -105,6 +105,15 @@ namespace Infragistics.Win.UltraWinEditors
 
 			if (!before.Cancel)
 			{
+				// start from the check state shown for the clicked owner context
+				for (int i = 0; null != element && i < element.ChildElements.Count; i++)
+				{
+					EditorButtonUIElement buttonElement = element.ChildElements[i] as EditorButtonUIElement;
+
+					if (null != buttonElement && this == buttonElement.Button)
+						this.checkState = buttonElement.CheckState;
+				}
+
 				this.CheckState = CheckState.Checked == this.checkState ? CheckState.Unchecked : CheckState.Checked;
 				this.OnAfterCheckStateChanged(new EditorButtonEventArgs(this, owner, ownerContext));
 			}
@@ -147,11 +156,11 @@ namespace Infragistics.Win.UltraWinEditors
 				null == editorElement ? null : editorElement.OwnerContext, this.checkState);
 
 			this.OnInitializeCheckState(e);
-			this.checkState = e.CheckState;
 
 			EditorButtonUIElement element = (EditorButtonUIElement)base.CreateUIElement(previousElement, parentElement);
 
-			element.CheckState = this.checkState;
+			// the state of this owner context only: the button's own state stays the one the next context starts from
+			element.CheckState = e.CheckState;
 
 			return element;
 		}

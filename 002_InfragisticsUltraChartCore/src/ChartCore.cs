@@ -13,8 +13,6 @@ namespace Infragistics.UltraChart.Core
 	using System.Drawing.Drawing2D;
 	using System.Drawing;
 
-	using Infragistics.UltraChart.Resources.Implementor;
-
 
 	/// <summary>
 	/// This is the most important class in DataVisualization library. <BR /> 

@@ -53,7 +53,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public AxisAppearance(IChartComponent component, AxisNumber axis) : base(component)
 		{
 			bool valueAxis = axis == AxisNumber.Y_Axis || axis == AxisNumber.Y2_Axis;
-			this.labels = new AxisLabelAppearance(component, valueAxis ? "<DATA_VALUE:00.##>" : "<ITEM_LABEL>");
+			this.labels = new AxisLabelAppearance(component, valueAxis ? DefaultConstants.D_AxisLabelFormatLinear : DefaultConstants.D_AxisLabelFormatSet);
 			if (axis == AxisNumber.X_Axis || axis == AxisNumber.X2_Axis)
 			{
 				// the horizontal axes write their labels downwards (DefaultConstants.D_AxisXLabelStyle)
@@ -201,7 +201,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public AxisLabelAppearance Labels
 		{
 			get { return this.labels; }
-			set { this.labels = value ?? new AxisLabelAppearance(this.component, "<ITEM_LABEL>"); this.labels.SetComponent(this.component); this.UpdateAll(false, true); }
+			set { this.labels = value ?? new AxisLabelAppearance(this.component, DefaultConstants.D_AxisLabelFormatSet); this.labels.SetComponent(this.component); this.UpdateAll(false, true); }
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	public class AxisLabelAppearance : ChartAppearance
 	{
 		private string itemFormatString;
-		private string seriesFormatString = "<SERIES_LABEL>";
+		private string seriesFormatString = DefaultConstants.D_AxisLabelFormatSeries;
 		private Font font = DefaultConstants.D_LabelFont;
 		private Color fontColor = Color.Black;
 		private bool visible = true;
@@ -19,7 +19,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <summary>
 		/// A constructor
 		/// </summary>
-		public AxisLabelAppearance() : this(null, "<ITEM_LABEL>") {}
+		public AxisLabelAppearance() : this(null, DefaultConstants.D_AxisLabelFormatSet) {}
 
 		/// <summary>
 		/// A constructor accepting a component object and the item format string.

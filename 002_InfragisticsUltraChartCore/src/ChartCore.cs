@@ -828,7 +828,7 @@ namespace Infragistics.UltraChart.Core
 						{							
 							newData[i,0]	=	rand.Next(1,5);
 							newData[i,1]	=	rand.Next(i+1, i+5);
-							newData[i,2]	=	Math.Abs( newData[i,0]*50*(Math.Sin((double)newData[i,1]*2*Math.PI/40))) + .01 ;
+							newData[i,2]	=	Math.Abs( newData[i,0]*50*(Math.Sin(newData[i,1]*2*Math.PI/40))) + .01 ;
 						}
 						tempData = new ArrayToChartAdapter(newData);
 					}
@@ -1542,7 +1542,7 @@ namespace Infragistics.UltraChart.Core
 					}
 					legendLayer.SetColorModel(colorModel);					
 				}
-				((ChartAppearance)colorApp).SetDirty(false);
+				colorApp.SetDirty(false);
 			}
 			// each new scene needs its wireframe epoch, not only the first after a change
 			if(colorApp.ModelStyle == ColorModels.SimpleColors)

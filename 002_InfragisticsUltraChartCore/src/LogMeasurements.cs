@@ -38,7 +38,7 @@ namespace Infragistics.UltraChart.Core
 		{
 			PointF result = new PointF();
 
-			PointF leftBottom = new PointF((float)leftTop.X,(float)bottomRight.Y);
+			PointF leftBottom = new PointF(leftTop.X,bottomRight.Y);
 
 			result.X = DataToPointHorizontalF(DataHorzMin,DataHorzMax,leftBottom,bottomRight,d_h).X;
 			result.Y = DataToPointVerticalF(DataVertMin,DataVertMax,leftBottom,leftTop,d_v).Y;
@@ -91,7 +91,7 @@ namespace Infragistics.UltraChart.Core
 			
 			int setWidth = (int)Math.Floor((double)(item_i/(inSetCount)));
 
-			double result = (double)((interSeriesSpacing)*setWidth 
+			double result = ((interSeriesSpacing)*setWidth 
 				+ (interBarSpacing)*(inSetCount-1)*(setWidth)
 				+ item_i) * (weight);
 
@@ -110,7 +110,7 @@ namespace Infragistics.UltraChart.Core
 			
 			int setWidth = (int)Math.Floor((double)(item_i/(inSetCount)));
 
-			double result = (double)((interSeriesSpacing)*setWidth 
+			double result = ((interSeriesSpacing)*setWidth 
 				+ (interBarSpacing)*(inSetCount-1)*(setWidth)
 				+ item_i) * (weight);
 
@@ -127,7 +127,7 @@ namespace Infragistics.UltraChart.Core
 
 			if (resultDivisor==0) resultDivisor = 1;
 
-			double result = (double)totalWidth/(double)resultDivisor;
+			double result = totalWidth/resultDivisor;
 
 			return result;
 		}

@@ -494,11 +494,11 @@ namespace Infragistics.UltraChart.Core.Layers
                 Box outerBorder = new Box(boundsRect, lineStyle);
                 if (tooltipApp.BorderThickness == 0)
                 {
-                    outerBorder.drawColor = Color.FromArgb((int)tooltipApp.AlphaLevel, tooltipApp.BackColor);
+                    outerBorder.drawColor = Color.FromArgb(tooltipApp.AlphaLevel, tooltipApp.BackColor);
                 }
                 else
                 {
-                    outerBorder.drawColor = Color.FromArgb((int)tooltipApp.AlphaLevel, tooltipApp.BorderColor);
+                    outerBorder.drawColor = Color.FromArgb(tooltipApp.AlphaLevel, tooltipApp.BorderColor);
                 }
                 outerBorder.fillColor = tooltipApp.BackColor;
                 outerBorder.PE.StrokeWidth = tooltipApp.BorderThickness;

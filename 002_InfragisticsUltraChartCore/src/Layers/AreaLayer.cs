@@ -220,7 +220,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 poly.Layer = this;
                 poly.Column = poly.Row = i;
                 Color bright = this.colorModel.getFillColor(i, 0, 0.0);
-                bright = Color.FromArgb(alpha, (int)bright.R, (int)bright.G, (int)bright.B);
+                bright = Color.FromArgb(alpha, bright.R, bright.G, bright.B);
 
                 alpha = alpha - alpha_decrement;
 

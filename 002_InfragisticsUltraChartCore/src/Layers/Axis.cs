@@ -297,8 +297,8 @@ namespace Infragistics.UltraChart.Core.Layers {
             labelStyle.Orientation = axisApp.Labels.Orientation;
 
             // tick properties
-            tickInterval = (double)axisApp.TickmarkInterval;
-            tickPercentage = (double)axisApp.TickmarkPercentage;
+            tickInterval = axisApp.TickmarkInterval;
+            tickPercentage = axisApp.TickmarkPercentage;
             switch (axisApp.TickmarkStyle) {
                 case AxisTickStyle.DataInterval:
                     addStyle(AxisStyle.TickStyleDataInterval);
@@ -362,8 +362,8 @@ namespace Infragistics.UltraChart.Core.Layers {
             RangeMin = axisApp.RangeMin;
             switch (RangeType) {
                 case AxisRangeType.Custom:
-                    dataMax = (double)axisApp.RangeMax;
-                    dataMin = (double)axisApp.RangeMin;
+                    dataMax = axisApp.RangeMax;
+                    dataMin = axisApp.RangeMin;
                     break;
                 case AxisRangeType.Automatic:
                     dataMax = (double)this.WindowMaximum;
@@ -405,11 +405,11 @@ namespace Infragistics.UltraChart.Core.Layers {
                 scrollBar.Path = Path + ".ScrollBar";
                 scrollBar.Thickness = axisApp.ScrollScale.Width;
                 scrollBar.Enabled = true;
-                scrollBar.Minimum = (float)0;
-                scrollBar.Maximum = (float)1;
+                scrollBar.Minimum = 0;
+                scrollBar.Maximum = 1;
                 scrollBar.Orientation = (drawingStyle & AxisStyle.OrientationVertical) > 0;
-                scrollBar.P1 = new Vector3D((float)(this.startPoint.X + sbxoff), (float)(this.startPoint.Y + sbyoff), (float)0);
-                scrollBar.P2 = new Vector3D((float)(this.endPoint.X + sbxoff), (float)(this.endPoint.Y + sbyoff), (float)0);
+                scrollBar.P1 = new Vector3D(this.startPoint.X + sbxoff, this.startPoint.Y + sbyoff, 0);
+                scrollBar.P2 = new Vector3D(this.endPoint.X + sbxoff, this.endPoint.Y + sbyoff, 0);
                 scrollBar.Scale = (float)(this.Scale = axisApp.ScrollScale.Scale);
                 scrollBar.Scroll = (float)(this.Scroll = axisApp.ScrollScale.Scroll);
                 scrollBar.FillSceneGraph(scene);
@@ -598,7 +598,7 @@ namespace Infragistics.UltraChart.Core.Layers {
             if (virtualWindowWidth == 0) {
                 virtualWindowWidth = 1;
             }
-            double barWidth = (double)totalWidth / virtualWindowWidth;
+            double barWidth = totalWidth / virtualWindowWidth;
             return barWidth;
         }
 
@@ -616,14 +616,14 @@ namespace Infragistics.UltraChart.Core.Layers {
 
         public static Color Data2ColorLinear(Color startColor, Color endColor, double DataMax, double DataMin, double val) {
             if (startColor.Equals(endColor) || (DataMax == DataMin)) {
-                return (Color)startColor;
+                return startColor;
             }
-            int diff = (int)System.Math.Floor(System.Math.Sqrt((double)(((endColor.R - startColor.R) * (endColor.R - startColor.R)) + ((endColor.G - startColor.G) * (endColor.G - startColor.G)) + ((endColor.B - startColor.B) * (endColor.B - startColor.B)))));
+            int diff = (int)System.Math.Floor(System.Math.Sqrt(((endColor.R - startColor.R) * (endColor.R - startColor.R)) + ((endColor.G - startColor.G) * (endColor.G - startColor.G)) + ((endColor.B - startColor.B) * (endColor.B - startColor.B))));
             if (diff == 0) {
                 return startColor;
             }
             double scale = (val - DataMin) / (DataMax - DataMin);
-            int step = (int)((double)diff * scale);
+            int step = (int)(diff * scale);
             int red = startColor.R + ((step * (endColor.R - startColor.R)) / diff);
             int green = startColor.G + ((step * (endColor.G - startColor.G)) / diff);
             int blue = startColor.B + ((step * (endColor.B - startColor.B)) / diff);
@@ -635,7 +635,7 @@ namespace Infragistics.UltraChart.Core.Layers {
             red = red < 0 ? 0 : red;
             green = green < 0 ? 0 : green;
             blue = blue < 0 ? 0 : blue;
-            Color retColor = Color.FromArgb((int)startColor.A, (int)red, (int)green, (int)blue);
+            Color retColor = Color.FromArgb(startColor.A, red, green, blue);
             return retColor;
         }
     }

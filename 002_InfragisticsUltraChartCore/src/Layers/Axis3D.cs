@@ -414,12 +414,12 @@ namespace Infragistics.UltraChart.Core.Layers
                 lineStyle.EndStyle = axisAppearance.LineEndCapStyle;
                 lineStyle.DrawStyle = axisAppearance.LineDrawStyle;
 
-                setStyle(AxisStyle.MajorGridLineVisible, (bool) axisAppearance.MajorGridLines.Visible);
+                setStyle(AxisStyle.MajorGridLineVisible, axisAppearance.MajorGridLines.Visible);
                 majorGridLineColor = System.Drawing.Color.FromArgb(axisAppearance.MajorGridLines.AlphaLevel, axisAppearance.MajorGridLines.Color);
                 majorGridLineStyle.DrawStyle = axisAppearance.MajorGridLines.DrawStyle;
                 majorGridLineThickness = axisAppearance.MajorGridLines.Thickness;
 
-                setStyle(AxisStyle.MinorGridLineVisible, (bool) axisAppearance.MinorGridLines.Visible);
+                setStyle(AxisStyle.MinorGridLineVisible, axisAppearance.MinorGridLines.Visible);
                 minorGridLineColor = System.Drawing.Color.FromArgb(axisAppearance.MinorGridLines.AlphaLevel, axisAppearance.MinorGridLines.Color);
                 minorGridLineStyle.DrawStyle = axisAppearance.MinorGridLines.DrawStyle;
                 minorGridLineThickness = axisAppearance.MinorGridLines.Thickness;
@@ -431,8 +431,8 @@ namespace Infragistics.UltraChart.Core.Layers
                 seriesLabelStyle.Font = axisAppearance.Labels.Font;
                 seriesLabelStyle.FontColor = axisAppearance.Labels.FontColor;
 
-                setStyle(AxisStyle.MajorLabelVisible, (bool) axisAppearance.Labels.Visible);
-                setStyle(AxisStyle.MinorLabelVisible, (bool) axisAppearance.Labels.Visible);
+                setStyle(AxisStyle.MajorLabelVisible, axisAppearance.Labels.Visible);
+                setStyle(AxisStyle.MinorLabelVisible, axisAppearance.Labels.Visible);
 
                 tickInterval = axisAppearance.TickmarkInterval;
                 tickPercentage = axisAppearance.TickmarkPercentage;

@@ -99,7 +99,7 @@ namespace Infragistics.UltraChart.Core.Layers
             yAxis.MapMaximum = outerBounds.Top;
 
             int itemSpacing = barChartAppearance.SeriesSpacing;
-            int barSpacing = ((BarChart3DAppearance)barChartAppearance).BarSpacing;
+            int barSpacing = barChartAppearance.BarSpacing;
 
             int minLabelSpacing = rows * columns + (rows - 1) * itemSpacing + (columns - 1) * barSpacing * rows;
 
@@ -254,7 +254,7 @@ namespace Infragistics.UltraChart.Core.Layers
                             if(row == barChartAppearance.ChartText[textEnum].Row && 
                                 column == barChartAppearance.ChartText[textEnum].Column &&
                                 barChartAppearance.ChartText[textEnum].Visible)
-								putText( item, scene, (ChartTextAppearance)barChartAppearance.ChartText[textEnum] );
+								putText( item, scene, barChartAppearance.ChartText[textEnum] );
 						}
 
                     if(column != columns - 1)
@@ -309,7 +309,7 @@ namespace Infragistics.UltraChart.Core.Layers
             int rows = data.GetRowCount();
             int columns = data.GetColumnCount();
             
-            int barSpacing = ((BarChart3DAppearance)barChartAppearance).BarSpacing;
+            int barSpacing = barChartAppearance.BarSpacing;
             
 
             int minLabelSpacing = rows + (rows - 1) * barSpacing;
@@ -462,7 +462,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			this.nullHandler = barChartAppearance.NullHandling;
 			
 			int itemSpacing = barChartAppearance.SeriesSpacing;
-			int barSpacing = ((BarChart3DAppearance)barChartAppearance).BarSpacing;
+			int barSpacing = barChartAppearance.BarSpacing;
 			if (barSpacing > itemSpacing)
 				itemSpacing = barSpacing;
 			

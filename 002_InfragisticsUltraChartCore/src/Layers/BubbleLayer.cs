@@ -31,14 +31,14 @@ namespace Infragistics.UltraChart.Core.Layers
 		{
 			unmatchableChartTextAppearance = new ChartTextAppearance(component,
 				int.MinValue,
-				(int)0,
+				0,
 				false,
 				DefaultConstants.D_ChartTextFont,
 				Color.Black,
 				string.Empty,
 				StringAlignment.Center,
 				StringAlignment.Center,
-				(int)0);
+				0);
 			labelQueue = new Queue();
 		}
 		#endregion

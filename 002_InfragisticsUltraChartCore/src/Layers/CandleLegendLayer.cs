@@ -54,7 +54,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int rowOffset = 0;		
 			int row = 0;
 
-			maxTextHeight = (int)(maxTextHeight * 3 / 2);
+			maxTextHeight = maxTextHeight * 3 / 2;
 
 			System.String str = SR.GetString("SR_27");
 

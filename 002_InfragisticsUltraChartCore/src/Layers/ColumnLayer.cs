@@ -133,7 +133,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int rows		= data.GetRowCount();
 			int colCount	= data.GetColumnCount();
 
-			int colSpacingValue					= ((ColumnChart3DAppearance)columnApp).ColumnSpacing;
+			int colSpacingValue					= columnApp.ColumnSpacing;
 
 			// use the total number of rows and the spacing between columns.
 			// take out the spacing at the end.
@@ -161,7 +161,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					{
 						endIndex = endIndex + 1;
 					}
-					totalScrollIndex = (((ColumnChart3DAppearance)columnApp).ColumnSpacing)*(endIndex - beginIndex); 
+					totalScrollIndex = (columnApp.ColumnSpacing)*(endIndex - beginIndex); 
 					totalScrollIndex = totalScrollIndex + endIndex - beginIndex + 1;
 					xAxis.Maximum = totalScrollIndex;
 					xAxis.Minimum = 0;
@@ -301,7 +301,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int colCount	= data.GetColumnCount();
 
 			int seriesSpacingValue		= columnApp.SeriesSpacing;
-			int colSpacingValue			= ((ColumnChart3DAppearance)columnApp).ColumnSpacing;
+			int colSpacingValue			= columnApp.ColumnSpacing;
 			int totalX					= (rows * colCount) + (rows - 1) * seriesSpacingValue + (colCount - 1) * colSpacingValue * rows;
 
 			int beginIndex;
@@ -408,8 +408,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					int index = series * colCount + col;
 
-					if (((IAdvanceAxis)xAxis).ItemVisible(index + 1 + xindex)
-						|| ((IAdvanceAxis)xAxis).ItemVisible(index + xindex))
+					if (xAxis.ItemVisible(index + 1 + xindex)
+						|| xAxis.ItemVisible(index + xindex))
 					{
 						int xValueMin	= (int)Math.Round(xAxis.Map((double)(index + xindex)));
 						int xValueMax	= (int)Math.Round(xAxis.Map((double)(index + 1 + xindex)));
@@ -477,7 +477,7 @@ namespace Infragistics.UltraChart.Core.Layers
 									col == columnApp.ChartText[j].Column &&
 									columnApp.ChartText[j].Visible == true)
 								{
-									ChartTextAppearance chart_text = ((ChartTextAppearance)columnApp.ChartText[j]);
+									ChartTextAppearance chart_text = columnApp.ChartText[j];
 									putText(box, scene, chart_text);
 								}
 							}

@@ -61,8 +61,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			bool byRow = GetColorByRow();
 
 			// Set the number of squares
-			int nSquares = (byRow) ? (int) this.data.GetRowCount() :
-									(int) this.data.GetColumnCount();
+			int nSquares = (byRow) ? this.data.GetRowCount() :
+									this.data.GetColumnCount();
 			if (bIsOthersEnabled)
 			{
 				nSquares = rowsToDisplay.Length + 1;

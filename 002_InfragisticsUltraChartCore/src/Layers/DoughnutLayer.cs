@@ -24,7 +24,7 @@ namespace Infragistics.UltraChart.Core.Layers
         /// <returns>A copy of the Appearance being used by DoughnutChart.</returns>
         public override ChartAppearance GetAppearance()
         {
-            return this.component.GetChartAppearance((ChartAppearanceTypes)ChartAppearanceTypes.DoughnutChart);
+            return this.component.GetChartAppearance(ChartAppearanceTypes.DoughnutChart);
         }
 
         /// <summary>

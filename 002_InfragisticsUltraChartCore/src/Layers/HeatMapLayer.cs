@@ -39,7 +39,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			double dataMax = data.GetDataMax();
 			Color fromColor = colorModel.getFillColor(0, 0, 0);
 			Color toColor = colorModel.getFillColor(rows - 1, cols - 1, dataMax);
-			int alpha = (int)colorModel.GetAlpha();
+			int alpha = colorModel.GetAlpha();
 
 			for (int row = 0; row < rows; row++)
 			{

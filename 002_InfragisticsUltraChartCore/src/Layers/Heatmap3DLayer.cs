@@ -134,7 +134,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			//if the colors are the same, then there will no colored planes
 			if (startColor.Equals(endColor))
 			{
-				return Color.FromArgb( (int)this.colorModel.GetAlpha(), startColor);
+				return Color.FromArgb( this.colorModel.GetAlpha(), startColor);
 			}
 
 			int r = endColor.R - startColor.R;
@@ -150,7 +150,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int gv = Math.Min(Math.Max(startColor.G + i * g / diff,0 ), 255);
 			int bv = Math.Min(Math.Max(startColor.B + i * b / diff,0 ), 255);
 
-			Color pColor = Color.FromArgb((int)this.colorModel.GetAlpha(), rv, gv, bv); 
+			Color pColor = Color.FromArgb(this.colorModel.GetAlpha(), rv, gv, bv); 
         
 			return pColor;
 		}
@@ -196,20 +196,20 @@ namespace Infragistics.UltraChart.Core.Layers
 						new Vector3D( existingVector[ oldrow, oldcol ].x, existingVector[ oldrow, oldcol ].y, 
 							existingVector[ oldrow, oldcol ].z );
 					newColorGrid[ newrow, newcol ] = Color.FromArgb( 
-						(int)this.colorModel.GetAlpha(), 
-						(int)colorGrid[ oldrow, oldcol ].R,
-						(int)colorGrid[ oldrow, oldcol ].G,
-						(int)colorGrid[ oldrow, oldcol ].B );
+						this.colorModel.GetAlpha(), 
+						colorGrid[ oldrow, oldcol ].R,
+						colorGrid[ oldrow, oldcol ].G,
+						colorGrid[ oldrow, oldcol ].B );
 
 
 					newVec[ newrow, newcol - 2 ] = 
 						new Vector3D( existingVector[ oldrow, oldcol - 1 ].x, existingVector[ oldrow, oldcol - 1 ].y, 
 							existingVector[ oldrow, oldcol - 1 ].z );
 					newColorGrid[ newrow, newcol - 2 ] = Color.FromArgb( 
-						(int)this.colorModel.GetAlpha(), 
-						(int)colorGrid[ oldrow, oldcol - 1 ].R,
-						(int)colorGrid[ oldrow, oldcol - 1 ].G ,
-						(int)colorGrid[ oldrow, oldcol - 1 ].B );
+						this.colorModel.GetAlpha(), 
+						colorGrid[ oldrow, oldcol - 1 ].R,
+						colorGrid[ oldrow, oldcol - 1 ].G ,
+						colorGrid[ oldrow, oldcol - 1 ].B );
 
 					x = ( newVec[ newrow, newcol ].x + newVec[ newrow, newcol - 2 ].x ) / 2;
 					y = ( newVec[ newrow, newcol ].y + newVec[ newrow, newcol - 2 ].y ) / 2;

@@ -138,7 +138,7 @@ namespace Infragistics.UltraChart.Core.Layers
         /// </param>
         public override void IntervalFit(double totalWidth, double itemWidth)
         {
-            this.WindowInterval = (object) ((double) TotalRange * itemWidth / totalWidth);
+            this.WindowInterval = (double) TotalRange * itemWidth / totalWidth;
         }
 
         private void CorrectScrollScale()
@@ -979,8 +979,8 @@ namespace Infragistics.UltraChart.Core.Layers
 
             if (this.integral)
             {
-                this.dataMin = Math.Pow((double) this.LogBase, (double) min);
-                this.dataMax = Math.Pow(this.LogBase, (double) max);
+                this.dataMin = Math.Pow((double) this.LogBase, min);
+                this.dataMax = Math.Pow(this.LogBase, max);
             }
 
             this.Exponent_min = Math.Log(this.dataMin, this.LogBase);

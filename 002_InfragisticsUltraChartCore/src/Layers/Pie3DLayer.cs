@@ -196,7 +196,7 @@ namespace Infragistics.UltraChart.Core.Layers
                     ( pieApp.BreakAlternatingSlices && t%2 == 0 ) 
                     || ( brokenSlices != null && brokenSlices.Count > 0 && brokenSlices.Contains(sliceDisplayedRowNumber) ) )
                 {
-                    pt = Axis.angularToCartesianReverse( centerPoint, (int)pieApp.BreakDistancePercentage, ((sweepAngle + startTheta) * Math.PI/360) );
+                    pt = Axis.angularToCartesianReverse( centerPoint, pieApp.BreakDistancePercentage, ((sweepAngle + startTheta) * Math.PI/360) );
                 }
 
                 Vector3D origin = new Vector3D();
@@ -292,7 +292,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                 if ( pieApp.BreakAllSlices || pieApp.BreakOthersSlice )
                 {
-                    p = Axis.angularToCartesianReverse( centerPoint, (int)pieApp.BreakDistancePercentage, ((sweepAngle + startTheta) * Math.PI/360) );
+                    p = Axis.angularToCartesianReverse( centerPoint, pieApp.BreakDistancePercentage, ((sweepAngle + startTheta) * Math.PI/360) );
                 }
                 localRadiusForAngular = localRadius + 20;
                 Point pt = Axis.angularToCartesianReverse( p, localRadiusForAngular, startTheta + sweepAngle/2);
@@ -309,12 +309,12 @@ namespace Infragistics.UltraChart.Core.Layers
                         break;
                 }
 
-                Color fillColor = colorModel.getFillColor((int)index, c, endTheta );
+                Color fillColor = colorModel.getFillColor(index, c, endTheta );
                 // Create a new 3D Pie Slice
                 Wedge3D w = 
                     new Wedge3D( origin, this.PieThickness, this.Orientation, (float)startTheta, (float)sweepAngle, localRadius,
                                  fillColor, fillColor,
-                                 colorModel.getOutlineColor( (int)index, c , endTheta ) );
+                                 colorModel.getOutlineColor( index, c , endTheta ) );
 
                 w.Chart = ChartType.Pie;
                 // Careful ! This could be a source for a problem later. Should this assignment
@@ -427,7 +427,7 @@ namespace Infragistics.UltraChart.Core.Layers
             labelStyle.HorizontalAlign = StringAlignment.Center;
             labelStyle.VerticalAlign = StringAlignment.Center;
 
-            Vector3D position = new Vector3D( (float)newCenter.X, (float)newCenter.Y, 0.0f );
+            Vector3D position = new Vector3D( newCenter.X, newCenter.Y, 0.0f );
 
             // Class & Object instantiation
             Text3D text = new Text3D( position , labelStr , labelStyle );
@@ -444,8 +444,8 @@ namespace Infragistics.UltraChart.Core.Layers
                 appLS.DrawStyle = pieApp.Labels.LeaderDrawStyle;
                 appLS.EndStyle = pieApp.Labels.LeaderEndStyle;
 
-                Vector3D v1 = new Vector3D( (float)p1.X, (float)p1.Y, 1f );
-                Vector3D v2 = new Vector3D( (float)p2.X, (float)p2.Y, 1f );
+                Vector3D v1 = new Vector3D( p1.X, p1.Y, 1f );
+                Vector3D v2 = new Vector3D( p2.X, p2.Y, 1f );
                 Line3D line = new Line3D( v1, v2, appLS );
                 line.PE.StrokeWidth = pieApp.Labels.LeaderLineThickness;
                 line.Path = this.Path;

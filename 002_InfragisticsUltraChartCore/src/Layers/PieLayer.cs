@@ -47,7 +47,7 @@ namespace Infragistics.UltraChart.Core.Layers
         /// <returns>A copy of the Appearance being used by PieChart.</returns>
         public override ChartAppearance GetAppearance()
         {
-            return this.component.GetChartAppearance((ChartAppearanceTypes)ChartAppearanceTypes.PieChart);
+            return this.component.GetChartAppearance(ChartAppearanceTypes.PieChart);
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
             // Get the High & Low values if the chart has configured a filter.
             DataAppearance da = (DataAppearance)
-                this.component.GetChartAppearance((ChartAppearanceTypes)ChartAppearanceTypes.DataAppearance);
+                this.component.GetChartAppearance(ChartAppearanceTypes.DataAppearance);
             double min = da.MinValue;
             double max = da.MaxValue;
             bool showDataFilter = da.UseMinMax;
@@ -185,7 +185,7 @@ namespace Infragistics.UltraChart.Core.Layers
                         centerPt = new Point(pieCenter.X, pieCenter.Y);
                         pieRadiusEffective = pieRadius;
                         if (broken)
-                            pieRadiusEffective = pieRadius - (int)(((double)ca.BreakDistancePercentage * (double)pieRadius / 100.0));
+                            pieRadiusEffective = pieRadius - (int)(((double)ca.BreakDistancePercentage * pieRadius / 100.0));
                         if (ca.BreakAllSlices ||
                             ca.BreakAlternatingSlices && r % 2 == 0 ||
                             explicitSlices != null && explicitSlices.Count > 0 && explicitSlices.Contains(sliceFilteredRowIndex))
@@ -260,7 +260,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				pieRadiusEffective = pieRadius;
                 if (broken)
                 {	
-					pieRadiusEffective = pieRadius - (int)(((double)ca.BreakDistancePercentage * (double)pieRadius / 100.0));
+					pieRadiusEffective = pieRadius - (int)(((double)ca.BreakDistancePercentage * pieRadius / 100.0));
        	        }
 
                 if (ca.BreakAllSlices || ca.BreakOthersSlice)

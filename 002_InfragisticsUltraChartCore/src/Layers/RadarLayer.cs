@@ -280,7 +280,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				Polygon poly = new Polygon(pt);
 				poly.PE.StrokeWidth = 1;
 				Color tempColor = colorModel.getFillColor(k,0,0);
-				tempColor = Color.FromArgb(transparency,(int)tempColor.R,(int)tempColor.G,(int)tempColor.B);
+				tempColor = Color.FromArgb(transparency,tempColor.R,tempColor.G,tempColor.B);
 				transparency -= 100/rowCount;
 				if (transparency < 0)
 					transparency = 0;

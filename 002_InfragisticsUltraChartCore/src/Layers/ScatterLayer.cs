@@ -370,7 +370,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						point[ z ].point.X -= (int) size.Width / 2;
 						point[ z ].point.Y -= (int) size.Height / 2;
 					}
-					ps = new PointSet( (GenericDataPoint[]) point , sca.CharacterFont , character );
+					ps = new PointSet( point , sca.CharacterFont , character );
 				}
 				ps.fillColor = colorModel.getFillColor( i * columnModifier , 0 , 0.0 );
 				if( ps.fillColor != Color.Transparent )
@@ -561,7 +561,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						point[ z ].point.X -= (int) size.Width / 2;
 						point[ z ].point.Y -= (int) size.Height / 2;
 					}
-					ps = new PointSet( (GenericDataPoint[]) point , sca.CharacterFont , character );
+					ps = new PointSet( point , sca.CharacterFont , character );
 				}
 				ps.fillColor = colorModel.getFillColor( i * columnModifier , 0 , 0.0 );
 				if( ps.fillColor != Color.Transparent )

@@ -150,11 +150,11 @@ namespace Infragistics.UltraChart.Core.Layers
         #region Axis Sizing methods
         public override void IntervalCountWindow( int n ) 
         {
-            m_WindowInterval = (double)WindowRange/(double)n;
+            m_WindowInterval = (double)WindowRange/n;
         }
         public override void IntervalCountTotal( int n ) 
         {
-            m_WindowInterval = (double)TotalRange/(double)n;
+            m_WindowInterval = (double)TotalRange/n;
         }
 
         public override void IntervalFit( double totalWidth, double itemWidth ) 
@@ -356,7 +356,7 @@ namespace Infragistics.UltraChart.Core.Layers
                 if ( ( this.drawingStyle & AxisStyle.MajorLabelVisible ) > 0 ) 
                 {
                     ChartCore.Environment[ DefaultConstants.ENV_ITEM_LABEL ] = labelStr;
-                    ChartCore.Environment[ DefaultConstants.ENV_DATA_VALUE ] = ItemCount > 1 ? dataMin + i * (dataMax - dataMin) / (ItemCount - 1) : (double)i;
+                    ChartCore.Environment[ DefaultConstants.ENV_DATA_VALUE ] = ItemCount > 1 ? dataMin + i * (dataMax - dataMin) / (ItemCount - 1) : i;
                     ChartCore.Environment["LABEL_RENDER_LOCATION"] = LabelRenderLocation.Outer;
                     str = LabelFormatter.replaceKeywords( itemLabelFormat );
                     drawLabel( scene, position, str );

@@ -352,7 +352,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							columnPE = (Infragistics.UltraChart.Resources.Appearance.ColumnChartAppearance)this.ChartCore.GetChartLayer().GetAppearance();
 							int rowCount	= this.ChartCore.GetChartLayer().ChartData.GetRowCount();
 							int columnCount	= this.ChartCore.GetChartLayer().ChartData.GetColumnCount();
-							xAxis.Maximum = rowCount * columnCount + (rowCount - 1)*columnPE.SeriesSpacing + (columnCount - 1) * ((ColumnChart3DAppearance)columnPE).ColumnSpacing * rowCount; 
+							xAxis.Maximum = rowCount * columnCount + (rowCount - 1)*columnPE.SeriesSpacing + (columnCount - 1) * columnPE.ColumnSpacing * rowCount; 
 						}
 						catch (InvalidCastException)
 						{
@@ -423,7 +423,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							barPE = (Infragistics.UltraChart.Resources.Appearance.BarChartAppearance)this.ChartCore.GetChartLayer().GetAppearance();
 							int rowCount	= this.ChartCore.GetChartLayer().ChartData.GetRowCount();
 							int columnCount	= this.ChartCore.GetChartLayer().ChartData.GetColumnCount();
-							yAxis.Maximum = rowCount * columnCount + (rowCount - 1)*barPE.SeriesSpacing + (columnCount - 1) * ((BarChart3DAppearance)barPE).BarSpacing * rowCount; 
+							yAxis.Maximum = rowCount * columnCount + (rowCount - 1)*barPE.SeriesSpacing + (columnCount - 1) * barPE.BarSpacing * rowCount; 
 						}
 						catch (InvalidCastException)
 						{
@@ -529,16 +529,16 @@ namespace Infragistics.UltraChart.Core.Layers
 				double ODS = 0;
 				if( columnPE != null )
 				{
-					eachnum += ( startnum - 1 ) * columnPE.SeriesSpacing + ( ednum - 1 ) * ((ColumnChart3DAppearance)columnPE).ColumnSpacing * startnum;
+					eachnum += ( startnum - 1 ) * columnPE.SeriesSpacing + ( ednum - 1 ) * columnPE.ColumnSpacing * startnum;
 					ODS = (double)axisSpan / eachnum;
-					this.interItemSpacing = ((ColumnChart3DAppearance)columnPE).ColumnSpacing; // in item widths, as setDataItemLinear counts them
+					this.interItemSpacing = columnPE.ColumnSpacing; // in item widths, as setDataItemLinear counts them
 					this.interSeriesSpacing = columnPE.SeriesSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else if( barPE != null )
 				{
-					eachnum += ( startnum - 1 ) * barPE.SeriesSpacing + ( ednum - 1 ) * ((BarChart3DAppearance)barPE).BarSpacing * startnum;
+					eachnum += ( startnum - 1 ) * barPE.SeriesSpacing + ( ednum - 1 ) * barPE.BarSpacing * startnum;
 					ODS = (double)axisSpan / eachnum;
-					this.interItemSpacing = ((BarChart3DAppearance)barPE).BarSpacing; // in item widths, as setDataItemLinear counts them
+					this.interItemSpacing = barPE.BarSpacing; // in item widths, as setDataItemLinear counts them
 					this.interSeriesSpacing = barPE.SeriesSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else
@@ -591,7 +591,7 @@ namespace Infragistics.UltraChart.Core.Layers
 								{
 									if( columnPE != null )
 									{
-										stripWidth = ((ColumnChart3DAppearance)columnPE).ColumnSpacing + 1;
+										stripWidth = columnPE.ColumnSpacing + 1;
 										widthMoreThanPoint = columnPE.SeriesSpacing > 0 ;
 									}
 									int xmin1 = (int)Math.Round( xAxis.Map(index+spacingOffset) );
@@ -603,7 +603,7 @@ namespace Infragistics.UltraChart.Core.Layers
 								{
 									if( barPE != null )
 									{
-										stripWidth = ((BarChart3DAppearance)barPE).BarSpacing + 1;
+										stripWidth = barPE.BarSpacing + 1;
 										widthMoreThanPoint = barPE.SeriesSpacing > 0 ;
 									}
 									int ymin1_ = (int)Math.Round( yAxis.Map(index+spacingOffset) );
@@ -665,7 +665,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							if( columnPE != null )
 							{
 								spos1 = (int)Math.Round( xAxis.Map(columncount*i+spacingOffset) );
-								spos2 = (int)Math.Round( xAxis.Map(columncount*(i+1)+spacingOffset+(columncount-1)*((ColumnChart3DAppearance)columnPE).ColumnSpacing) );
+								spos2 = (int)Math.Round( xAxis.Map(columncount*(i+1)+spacingOffset+(columncount-1)*columnPE.ColumnSpacing) );
 							}
 							else
 							{
@@ -680,7 +680,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							if( barPE != null )
 							{
 								spos1 = (int)Math.Round( yAxis.Map(columncount*i+spacingOffset) );
-								spos2 = (int)Math.Round( yAxis.Map(columncount*(i+1)+spacingOffset+(columncount-1)*((BarChart3DAppearance)barPE).BarSpacing) );
+								spos2 = (int)Math.Round( yAxis.Map(columncount*(i+1)+spacingOffset+(columncount-1)*barPE.BarSpacing) );
 							}
 							else
 							{
@@ -888,11 +888,11 @@ namespace Infragistics.UltraChart.Core.Layers
 						//(5) do not need affine transformation at ednum time.
 						if( columnPE != null && j != columncount - 1 )
 						{
-							spacingOffset += ((ColumnChart3DAppearance)columnPE).ColumnSpacing;
+							spacingOffset += columnPE.ColumnSpacing;
 						}
 						else if( barPE != null && j != columncount - 1 )
 						{
-							spacingOffset += ((BarChart3DAppearance)barPE).BarSpacing;
+							spacingOffset += barPE.BarSpacing;
 						}
 					}
 					
@@ -1303,7 +1303,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						{
 							columnPE = (Infragistics.UltraChart.Resources.Appearance.ColumnChartAppearance)this.ChartCore.GetChartLayer().GetAppearance();
 							int rowCount	= this.ChartCore.GetChartLayer().ChartData.GetRowCount();
-							xAxis.Maximum = rowCount  + ( rowCount - 1 )*((ColumnChart3DAppearance)columnPE).ColumnSpacing; 
+							xAxis.Maximum = rowCount  + ( rowCount - 1 )*columnPE.ColumnSpacing; 
 						}
 						catch (InvalidCastException)
 						{
@@ -1331,7 +1331,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						{
 							barPE = (Infragistics.UltraChart.Resources.Appearance.BarChartAppearance)this.ChartCore.GetChartLayer().GetAppearance();
 							int rowCount	= this.ChartCore.GetChartLayer().ChartData.GetRowCount();
-							yAxis.Maximum = rowCount   + ( rowCount - 1 )*((BarChart3DAppearance)barPE).BarSpacing; 
+							yAxis.Maximum = rowCount   + ( rowCount - 1 )*barPE.BarSpacing; 
 						}
 						catch (InvalidCastException)
 						{
@@ -1415,17 +1415,17 @@ namespace Infragistics.UltraChart.Core.Layers
 				double ODS = 0;
 				if( columnPE != null )
 				{
-					eachnum += ( startnum - 1 ) * ((ColumnChart3DAppearance)columnPE).ColumnSpacing;
+					eachnum += ( startnum - 1 ) * columnPE.ColumnSpacing;
 					ODS = (double)axisSpan / eachnum;
 					this.interItemSpacing = 0;
-					this.interSeriesSpacing = ((ColumnChart3DAppearance)columnPE).ColumnSpacing; // in item widths, as setDataItemLinear counts them
+					this.interSeriesSpacing = columnPE.ColumnSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else if( barPE != null )
 				{
-					eachnum += ( startnum - 1 ) * ((BarChart3DAppearance)barPE).BarSpacing;
+					eachnum += ( startnum - 1 ) * barPE.BarSpacing;
 					ODS = (double)axisSpan / eachnum;
 					this.interItemSpacing = 0;
-					this.interSeriesSpacing = ((BarChart3DAppearance)barPE).BarSpacing; // in item widths, as setDataItemLinear counts them
+					this.interSeriesSpacing = barPE.BarSpacing; // in item widths, as setDataItemLinear counts them
 				}
 				else
 				{
@@ -1585,11 +1585,11 @@ namespace Infragistics.UltraChart.Core.Layers
 					{
 						if( columnPE != null )
 						{
-							spacingOffset += ((ColumnChart3DAppearance)columnPE).ColumnSpacing;
+							spacingOffset += columnPE.ColumnSpacing;
 						}
 						else if( barPE != null )
 						{
-							spacingOffset += ((BarChart3DAppearance)barPE).BarSpacing;
+							spacingOffset += barPE.BarSpacing;
 						}
 					}
 				}

@@ -94,13 +94,13 @@ namespace Infragistics.UltraChart.Core.Layers // ChartCore\Layers
 			// Without a border the outline takes the back color at the alpha level
 			if ( n.BorderThickness == 0 )
 			{
-				b.drawColor = Color.FromArgb( (int) n.AlphaLevel, n.BackColor );
+				b.drawColor = Color.FromArgb( n.AlphaLevel, n.BackColor );
 			}
 			else
 			{
 				// borders will be shown for tooltips with the indicated BorderColor
 				// and alpha level
-				b.drawColor = Color.FromArgb( (int) n.AlphaLevel, n.BorderColor );
+				b.drawColor = Color.FromArgb( n.AlphaLevel, n.BorderColor );
 			}
 
 			b.fillColor = n.BackColor;

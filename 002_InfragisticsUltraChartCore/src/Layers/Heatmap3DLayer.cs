@@ -1,11 +1,9 @@
 using System;
 using System.Drawing;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Shared.Events.EventObjects;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Core.Layers

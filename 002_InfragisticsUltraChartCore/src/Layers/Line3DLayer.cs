@@ -5,7 +5,6 @@ using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Shared.Events.EventObjects;
 
 namespace Infragistics.UltraChart.Core.Layers
 {

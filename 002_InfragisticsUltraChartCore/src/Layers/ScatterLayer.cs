@@ -282,8 +282,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 
 				int pointCount = 0;
-				object x1unused = null;
-				object y1unused = null;
+				object xValue = null;
+				object yValue = null;
 				for( int j = 0; j < numOfDataPoints; ++j )
 				{
 					if(sca.UseGroupByColumn == true )
@@ -298,27 +298,27 @@ namespace Infragistics.UltraChart.Core.Layers
 					{
 						if( rangeX.ItemVisible( data.GetValue( j , columnNumberX ) ) && rangeY.ItemVisible( data.GetValue( j , columnNumberY ) ) )
 						{
-							x1unused = data.GetObjectValue( j , columnNumberX );
-							y1unused = data.GetObjectValue( j , columnNumberY );
+							xValue = data.GetObjectValue( j , columnNumberX );
+							yValue = data.GetObjectValue( j , columnNumberY );
 
 							switch( nullHandling )
 							{
 								case NullHandling.DontPlot:
-									if( x1unused == null ) continue;
-									if( y1unused == null ) continue;
+									if( xValue == null ) continue;
+									if( yValue == null ) continue;
 									break;
 								case NullHandling.Zero:
-									if( x1unused == null )
-										x1unused = 0.0;
-									if( y1unused == null )
-										y1unused = 0.0;
+									if( xValue == null )
+										xValue = 0.0;
+									if( yValue == null )
+										yValue = 0.0;
 									break;
 							}
 
 							
 							point[ pointCount ] = new DataPoint();
-							point[ pointCount ].point.X = (int) rangeX.Map( x1unused );
-							point[ pointCount ].point.Y = (int) rangeY.Map( y1unused );
+							point[ pointCount ].point.X = (int) rangeX.Map( xValue );
+							point[ pointCount ].point.Y = (int) rangeY.Map( yValue );
 							point[ pointCount ].Row = j;
 							point[ pointCount ].Column = columnNumberX;
 							point[ pointCount ].Caps = PCaps.All & ~PCaps.DDValue;
@@ -436,19 +436,19 @@ namespace Infragistics.UltraChart.Core.Layers
 			}
 #endregion Scatter Demo Data Settings
 
-			double x1unused = this.data.GetDataMinColumn( columnNumberX );
-			double x2unused = this.data.GetDataMaxColumn( columnNumberX );
+			double x1 = this.data.GetDataMinColumn( columnNumberX );
+			double x2 = this.data.GetDataMaxColumn( columnNumberX );
 
-			double diff = Math.Abs( x2unused - x1unused );
+			double diff = Math.Abs( x2 - x1 );
 			if( diff == 0.0 )
-				x2unused = x1unused + 0.1;
+				x2 = x1 + 0.1;
 
 			const double xMargin = 5;
 
 			double marginSpace = diff * xMargin / 100.0;
 
-			x2unused += marginSpace;
-			x1unused -= marginSpace;
+			x2 += marginSpace;
+			x1 -= marginSpace;
 
 			double y1 = data.GetDataMinColumn( columnNumberY );
 			double y2 = data.GetDataMaxColumn( columnNumberY );
@@ -518,7 +518,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					if( ( sca.UseGroupByColumn == true && ( (string)currentVal ).Equals( (string) seriesName ) ) || !sca.UseGroupByColumn )
 					{
 						
-						point[ pointCount ] = new DataPoint( Axis.dataToPointLinearPlane( x1unused , x2unused , y1 , y2 , UpperLeftCorner , LowerRightCorner , data.GetValue( j , columnNumberX ) , data.GetValue( j , columnNumberY ) ) );
+						point[ pointCount ] = new DataPoint( Axis.dataToPointLinearPlane( x1 , x2 , y1 , y2 , UpperLeftCorner , LowerRightCorner , data.GetValue( j , columnNumberX ) , data.GetValue( j , columnNumberY ) ) );
 						point[ pointCount ].Row = j;
 						point[ pointCount ].Column = columnNumberX;
 						point[ pointCount ].Caps = PCaps.All & ~PCaps.DDValue;

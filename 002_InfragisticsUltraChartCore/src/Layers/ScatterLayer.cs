@@ -347,7 +347,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					SymbolIcon icon = GetSeriesSymbolIcon( i , sca );
 
 					SymbolIconSize iconSize = sca.IconSize;
-					if( (int) sca.IconSize == -1 )
+					if( sca.IconSize == SymbolIconSize.Auto )
 					{
 						if( numOfDataPoints < ScatterLayer.SmallIconPointCount )
 							iconSize = SymbolIconSize.Small;
@@ -540,7 +540,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					SymbolIcon icon = GetSeriesSymbolIcon( i , sca );
 
 					SymbolIconSize iconSize = sca.IconSize;
-					if( (int) sca.IconSize == -1 )
+					if( sca.IconSize == SymbolIconSize.Auto )
 					{
 						if( numOfDataPoints < ScatterLayer.SmallIconPointCount )
 							iconSize = SymbolIconSize.Small;

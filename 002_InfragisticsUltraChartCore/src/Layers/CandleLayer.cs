@@ -97,27 +97,27 @@ namespace Infragistics.UltraChart.Core.Layers
 					if (height == 0)
 						height = 1;
 
-					Box o1;
+					Box body;
 					if (close > open)
 					{
-						o1 = new Box(new Point(openX, closeY), (closeX - openX), height);
-						o1.fillColor = Color.FromArgb(this.colorModel.GetAlpha(), appearance.PositiveRangeColor);
+						body = new Box(new Point(openX, closeY), (closeX - openX), height);
+						body.fillColor = Color.FromArgb(this.colorModel.GetAlpha(), appearance.PositiveRangeColor);
 					}
 					else
 					{
-						o1 = new Box(new Point(openX, openY), (closeX - openX), height);
-						o1.fillColor = Color.FromArgb(this.colorModel.GetAlpha(), appearance.NegativeRangeColor);
+						body = new Box(new Point(openX, openY), (closeX - openX), height);
+						body.fillColor = Color.FromArgb(this.colorModel.GetAlpha(), appearance.NegativeRangeColor);
 					}
 
-					o1.drawColor	= this.colorModel.getOutlineColor(0,0,0);
-					o1.Caps			= PCaps.Round | PCaps.Style;
-					o1.Chart		= this.ChartCore.ChartType;
-					o1.Layer		= this;
-					o1.Row			= n;
-					o1.Column		= 4;
-					o1.Value		= close;
+					body.drawColor	= this.colorModel.getOutlineColor(0,0,0);
+					body.Caps		= PCaps.Round | PCaps.Style;
+					body.Chart		= this.ChartCore.ChartType;
+					body.Layer		= this;
+					body.Row		= n;
+					body.Column		= 4;
+					body.Value		= close;
 
-					scene.Add(o1);
+					scene.Add(body);
 
 					if (appearance.HighLowVisible)
 					{
@@ -161,7 +161,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				Math.Max(this.data.GetDataMaxColumn(3), this.data.GetDataMaxColumn(4)));
 
 			int itemWidth		= (int)Axis.setDataItemWidth(this.data.GetRowCount(),1,0,0,outerBounds.Width - 2);
-			Box o1;
+			Box body;
 			
 			Box volumeBox;
 
@@ -189,8 +189,8 @@ namespace Infragistics.UltraChart.Core.Layers
 					if (lineThickness == 0)
 						lineThickness = 1;
 
-					o1 = new Box(pt2, itemWidth/2, (int)lineThickness);
-					o1.fillColor = Color.FromArgb(this.colorModel.GetAlpha(), appearance.PositiveRangeColor);
+					body = new Box(pt2, itemWidth/2, (int)lineThickness);
+					body.fillColor = Color.FromArgb(this.colorModel.GetAlpha(), appearance.PositiveRangeColor);
 				}
 				else
 				{
@@ -198,16 +198,16 @@ namespace Infragistics.UltraChart.Core.Layers
 					if (lineThickness == 0)
 						lineThickness = 1;
 
-					o1 = new Box(pt1, itemWidth/2, (int)lineThickness);
-					o1.fillColor = Color.FromArgb(this.colorModel.GetAlpha(), appearance.NegativeRangeColor);
+					body = new Box(pt1, itemWidth/2, (int)lineThickness);
+					body.fillColor = Color.FromArgb(this.colorModel.GetAlpha(), appearance.NegativeRangeColor);
 				}
 
-				o1.drawColor  = this.colorModel.getOutlineColor(0,0,0);
-				o1.Caps = PCaps.Round | PCaps.Style;
-				o1.Chart = this.ChartCore.ChartType;
-				o1.Layer		= this;
-				o1.Row			= n;
-				o1.Column		= 1;
+				body.drawColor  = this.colorModel.getOutlineColor(0,0,0);
+				body.Caps = PCaps.Round | PCaps.Style;
+				body.Chart = this.ChartCore.ChartType;
+				body.Layer		= this;
+				body.Row		= n;
+				body.Column		= 1;
 				
 				if (appearance.VolumeVisible)
 				{
@@ -254,10 +254,10 @@ namespace Infragistics.UltraChart.Core.Layers
 
 				if (appearance.OpenCloseVisible && open != close) 
 				{
-					o1.Value = "open: " + open.ToString("###0.00") + "close: " + close.ToString("###0.00");
-					o1.Path = this.Path;
+					body.Value = "open: " + open.ToString("###0.00") + "close: " + close.ToString("###0.00");
+					body.Path = this.Path;
 
-					scene.Add(o1);
+					scene.Add(body);
 				}
 			}
 		}

@@ -123,8 +123,7 @@ namespace Infragistics.UltraChart.Core
 											 (double)r2.Maximum
 										 };
 			int[] sorted = MiscFunctions.GetSortedOrderDouble(values);
-			NumericRuler temp = new NumericRuler(values[sorted[0]],values[sorted[sorted.Length-1]]);
-			return temp;
+			return new NumericRuler(values[sorted[0]],values[sorted[sorted.Length-1]]);
 		}
 		#endregion
 

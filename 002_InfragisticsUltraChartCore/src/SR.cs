@@ -74,8 +74,7 @@ namespace Infragistics.UltraChart.Core {
             if (sys==null)
                 return null;
 
-			Bitmap res = (Bitmap)sys.resources.GetObject(name);
-            return res;
+			return (Bitmap)sys.resources.GetObject(name);
         }
         private static SR loader = null;
     }

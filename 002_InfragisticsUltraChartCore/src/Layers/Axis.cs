@@ -635,8 +635,7 @@ namespace Infragistics.UltraChart.Core.Layers {
             red = red < 0 ? 0 : red;
             green = green < 0 ? 0 : green;
             blue = blue < 0 ? 0 : blue;
-            Color retColor = Color.FromArgb(startColor.A, red, green, blue);
-            return retColor;
+            return Color.FromArgb(startColor.A, red, green, blue);
         }
     }
 }

@@ -162,8 +162,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// <returns></returns>
 		private Color GetOutlineColor(int i)
 		{
-			Color clr = colorModel.getOutlineColor(0, i, 0);
-			return clr;
+			return colorModel.getOutlineColor(0, i, 0);
 		}
 
 		/// <summary>

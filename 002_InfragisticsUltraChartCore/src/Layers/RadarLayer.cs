@@ -36,8 +36,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// <returns></returns>
 		public override ChartAppearance GetAppearance()
 		{
-			ChartAppearance radarChartAppearance = component.GetChartAppearance(ChartAppearanceTypes.Radar);
-			return radarChartAppearance;
+			return component.GetChartAppearance(ChartAppearanceTypes.Radar);
 		}
 
 		#endregion GetAppearance()

@@ -674,8 +674,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		public char GetSeriesCharacter( int series , char character )
 		{
 			ushort num = (ushort) ( Convert.ToUInt16( character ) + Convert.ToUInt16( series ) );
-			char c = Convert.ToChar( num );
-			return c;
+			return Convert.ToChar( num );
 		}
 		#endregion GetSeriesCharacter
 

@@ -460,7 +460,7 @@ namespace Infragistics.UltraChart.Core
         /// <returns>logorithmically mapped value</returns>
         private double logmap (double d_i) 
         {
-            double d_j = (d_i == 0.0) ? 1.0f : Math.Log(Math.Abs(d_i),(double)LogBase);
+            double d_j = (d_i == 0.0) ? 1.0f : Math.Log(Math.Abs(d_i),LogBase);
             return this.MapMinimum+(MapRange*( (d_j-Exponent_min)/Exponent_Range));
 		}		
         

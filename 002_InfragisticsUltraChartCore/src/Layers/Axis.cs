@@ -353,7 +353,7 @@ namespace Infragistics.UltraChart.Core.Layers {
             // get the scrolling and scaling values
             AxisAppearance axisApp = (AxisAppearance)GetAppearance();
             this.Scale = axisApp.ScrollScale.Scale;
-            this.Scroll = (double)axisApp.ScrollScale.Scroll;
+            this.Scroll = axisApp.ScrollScale.Scroll;
 
 
             // get the min and the max range values
@@ -576,7 +576,7 @@ namespace Infragistics.UltraChart.Core.Layers {
             int item_r = item_i % inSetCount;
             double interpixels = barWidth * interBarSpacing * item_r;
 
-            return (int)((double)pixel + (double)interpixels);
+            return (int)(pixel + interpixels);
         }
 
         public static int setDataSetLinear(int itemCount, int inSetCount, int interSeriesSpacing, int interBarSpacing, int totalWidth, int item_i) {

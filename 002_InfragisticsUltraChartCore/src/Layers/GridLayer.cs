@@ -102,7 +102,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		protected static void ConfigureRange(IAdvanceAxis axis, AxisAppearance app)
 		{
 			axis.Scale = app.ScrollScale.Scale;
-			axis.Scroll = (double)app.ScrollScale.Scroll;
+			axis.Scroll = app.ScrollScale.Scroll;
 			axis.RangeType = app.RangeType;
 			axis.RangeMin = app.RangeMin;
 			axis.RangeMax = app.RangeMax;

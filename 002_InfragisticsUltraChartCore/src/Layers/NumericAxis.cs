@@ -979,7 +979,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
             if (this.integral)
             {
-                this.dataMin = Math.Pow((double) this.LogBase, min);
+                this.dataMin = Math.Pow(this.LogBase, min);
                 this.dataMax = Math.Pow(this.LogBase, max);
             }
 

@@ -25,7 +25,7 @@ namespace Infragistics.UltraChart.Core.Layers {
         public static int majorTickWidth = 5;
         public static int minorTickWidth = 2;
 
-        private NumericAxisType m_RulerType = 0;
+        private NumericAxisType m_RulerType = NumericAxisType.Linear;
 
         protected double m_Scroll = 0;
         protected double m_Scale = 1;

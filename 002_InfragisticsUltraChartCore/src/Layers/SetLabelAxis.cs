@@ -1717,13 +1717,13 @@ namespace Infragistics.UltraChart.Core.Layers
 							Infragistics.UltraChart.Core.Primitives.Line earGrid = null;
 							if( (this.drawingStyle & AxisStyle.OrientationHorizontal) > 0 )
 							{
-								int intex = axisPointEnd.X; // at the tick of this date
-								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(intex,span_1),new System.Drawing.Point(intex,span_2 ));
+								int xpos = axisPointEnd.X; // at the tick of this date
+								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(xpos,span_1),new System.Drawing.Point(xpos,span_2 ));
 							}
 							if( (this.drawingStyle & AxisStyle.OrientationVertical) > 0 )
 							{
-								int intex = axisPointEnd.Y;
-								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(span_1,intex),new System.Drawing.Point(span_2, intex ) );
+								int ypos = axisPointEnd.Y;
+								earGrid = new Infragistics.UltraChart.Core.Primitives.Line(new System.Drawing.Point(span_1,ypos),new System.Drawing.Point(span_2, ypos ) );
 							}
 							earGrid.lineStyle = this.majorGridLineStyle;
 							earGrid.drawColor = this.majorGridLineColor;

@@ -54,7 +54,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int rowOffset = 0;		
 			int row = 0;
 
-			maxTextHeight = (int)(maxTextHeight * 3 / 2);
+			maxTextHeight = maxTextHeight * 3 / 2;
 
 			System.String str = SR.GetString("SR_27");
 
@@ -162,8 +162,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// <returns></returns>
 		private Color GetOutlineColor(int i)
 		{
-			Color clr = colorModel.getOutlineColor(0, i, 0);
-			return clr;
+			return colorModel.getOutlineColor(0, i, 0);
 		}
 
 		/// <summary>

@@ -331,7 +331,7 @@ namespace Infragistics.Win
             }
             set
             {
-                this.Value = (object)value;
+                this.Value = value;
             }
         }
         /// <summary>
@@ -370,7 +370,7 @@ namespace Infragistics.Win
             get
             {
                 Color color;
-                return GetColorFromString( this.TextBox.Text, out color ) ? color : ColorFromString( (string)this.TextBox.Text, this.LastKnownGoodDisplayColor, this.AllowEmpty );
+                return GetColorFromString( this.TextBox.Text, out color ) ? color : ColorFromString( this.TextBox.Text, this.LastKnownGoodDisplayColor, this.AllowEmpty );
             }
         }
         /// <summary>

@@ -75,7 +75,7 @@ namespace Infragistics.Win
 				// Need to call the mousedown event first so that the editor will have an
 				// element being edited
 				//
-				if (this.CheckUIElement.RaiseMouseDownEvent((Infragistics.Win.UIElement)this, e, false))
+				if (this.CheckUIElement.RaiseMouseDownEvent(this, e, false))
 				{
 					// If we are in edit mode then we want to call the base class mouse down.
 					//
@@ -119,7 +119,7 @@ namespace Infragistics.Win
 			this.WrapText = true;
 			if ( this.CheckUIElement != null )
 			{
-				bool	resolvedWithShow =(bool)this.CheckUIElement.Owner.ShowHotkeyPrefix(this.CheckUIElement.OwnerContext);
+				bool	resolvedWithShow =this.CheckUIElement.Owner.ShowHotkeyPrefix(this.CheckUIElement.OwnerContext);
                 this.HotkeyPrefix = resolvedWithShow ? System.Drawing.Text.HotkeyPrefix.Show : System.Drawing.Text.HotkeyPrefix.None;
 			}
 
